@@ -1,0 +1,27 @@
+using System;
+using System.Threading.Tasks;
+
+namespace Utilizr.Async
+{
+    public delegate void Action();
+
+    /// <summary>
+    /// Runs work on the thread pool in the Begin/End pattern: EndExecute waits for the work and
+    /// rethrows what it threw.
+    /// </summary>
+    public static class AsyncHelper
+    {
+        public static IAsyncResult BeginExecute(System.Action action, AsyncCallback callback = null)
+        {
+            var task = Task.Run(action);
+            if (callback != null)
+                task.ContinueWith(t => callback(t));
+            return task;
+        }
+
+        public static void EndExecute(IAsyncResult asyncResult)
+        {
+            ((Task)asyncResult).GetAwaiter().GetResult();
+        }
+    }
+}
