@@ -118,7 +118,7 @@ namespace JalleLix.CustomApc
 				return ret;
 			}
 
-			if (qListItem.ResponseItem.status == QueryStatus.CLEAN)
+			if (qListItem.ResponseItem.status == QueryStatus.OK)
 			{
 				Logger?.Info($"File detected as clean: {filePath}. Known = {qListItem.ResponseItem.known}");
 				InsertCache(ret);

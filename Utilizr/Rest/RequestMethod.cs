@@ -1,0 +1,7 @@
+namespace Utilizr.Rest
+{
+    public enum RequestMethod
+    {
+        POST
+    }
+}
