@@ -1,0 +1,8 @@
+using System;
+
+namespace Utilizr.IPC
+{
+    public class ServiceResultEventArgs<T> : EventArgs
+    {
+    }
+}
