@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace Utilizr.Async
@@ -14,6 +15,19 @@ namespace Utilizr.Async
         public static IAsyncResult BeginExecute(System.Action action, AsyncCallback callback = null)
         {
             var task = Task.Run(action);
+            if (callback != null)
+                task.ContinueWith(t => callback(t));
+            return task;
+        }
+
+        /// <summary>
+        /// As above; longRunning gives the work its own thread, for work that blocks for long, and
+        /// state comes back as the result's AsyncState.
+        /// </summary>
+        public static IAsyncResult BeginExecute(System.Action action, AsyncCallback callback, bool longRunning, object state)
+        {
+            var task = Task.Factory.StartNew(_ => action(), state, CancellationToken.None,
+                longRunning ? TaskCreationOptions.LongRunning : TaskCreationOptions.None, TaskScheduler.Default);
             if (callback != null)
                 task.ContinueWith(t => callback(t));
             return task;
