@@ -1,8 +1,9 @@
 // Stand-in for the cloud APIs the suite calls (hash lookup and upload, web shield URL lookups and
-// blacklist). It listens on loopback only and answers from what it was sent and what it was given
-// on its command line; each API group lives in its own file and is mapped here.
+// blacklist, the account API). It listens on loopback only and answers from what it was sent and
+// what it was given on its command line; each API group lives in its own file and is mapped here.
 //
 //   dotnet run --project stubs/Servers -- PORT [--bad SHA256=NAME]... [--url URL=CATEGORY]...
+//                                          [--vpn LOCATIONS.json] [--latest X.Y.Z]
 //
 // Point the REST clients at it with SECURITY_API_HOST=http://127.0.0.1:PORT.
 using System;
@@ -37,6 +38,7 @@ namespace Servers
             var app = builder.Build();
             ApcApi.Map(app, Pairs(args, "--bad"));
             WebshieldApi.Map(app, Pairs(args, "--url"));
+            AccountApi.Map(app, args);
             app.Start();
             return app;
         }

@@ -22,6 +22,7 @@ namespace Security.Tests.Cloud
                 "--bad", Hash.SHA256(BadFile) + "=" + BadName,
                 "--url", "malware.test=malware",
                 "--url", "https://phish.test/login=phishing",
+                "--vpn", System.IO.Path.Combine(AppContext.BaseDirectory, "Account", "vpn_locations.json"),
             });
             string url = app.Urls.First();
             Environment.SetEnvironmentVariable("SECURITY_API_HOST", url);

@@ -5,5 +5,7 @@ namespace CyleRia.Api.Requests
 	/// </summary>
 	public class VersionItem
 	{
+		public string version { get; set; }
+		public string url { get; set; }
 	}
 }

@@ -1,0 +1,10 @@
+namespace CyleRia.Api.Requests
+{
+	/// <summary>
+	/// The newest released version of the app.
+	/// </summary>
+	public class GetVersionResponse
+	{
+		public VersionItem latest { get; set; }
+	}
+}
