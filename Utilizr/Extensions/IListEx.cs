@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Collections.Generic;
 
 namespace Utilizr.Extensions
 {
@@ -15,6 +16,17 @@ namespace Utilizr.Extensions
 
             var wrapped = index % list.Count;
             return wrapped < 0 ? wrapped + list.Count : wrapped;
+        }
+
+        /// <summary>
+        /// An item picked at random, or the default when the list is empty.
+        /// </summary>
+        public static T Random<T>(this IList<T> list)
+        {
+            if (list == null || list.Count == 0)
+                return default(T);
+
+            return list[System.Random.Shared.Next(list.Count)];
         }
     }
 }
