@@ -81,6 +81,13 @@ namespace GUI.Win.Controls
         }
 
         /// <summary>
+        /// Start shows while stopped or paused, pause while started, stop unless stopped.
+        /// </summary>
+        public Visibility StartVisibility => State != OperationControlState.Started ? Visibility.Visible : Visibility.Collapsed;
+        public Visibility PauseVisibility => State == OperationControlState.Started ? Visibility.Visible : Visibility.Collapsed;
+        public Visibility StopVisibility => State != OperationControlState.Stopped ? Visibility.Visible : Visibility.Collapsed;
+
+        /// <summary>
         /// Each access builds a new translatable for the tooltip text.
         /// </summary>
         public GetText.ITranslatable StopTooltip => GetText.L._i(TranslationTags.StopTooltipText);

@@ -19,11 +19,11 @@ namespace GUI.Win.Converter
                 switch ((HealthStatus)value)
                 {
                     // Neutral shares the Warning colour.
-                    case HealthStatus.Neutral:
+                    case HealthStatus.Info:
                     case HealthStatus.Warning:
                         color = Extensions.ARGBToColor(0xFFFC8437);
                         break;
-                    case HealthStatus.Error:
+                    case HealthStatus.Severe:
                         color = Extensions.ARGBToColor(0xFFFF3755);
                         break;
                 }

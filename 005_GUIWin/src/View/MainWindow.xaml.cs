@@ -1,4 +1,5 @@
 using System.Windows;
+using System.Windows.Input;
 using GUI.Win.ViewModel;
 
 namespace GUI.Win.View
@@ -12,6 +13,15 @@ namespace GUI.Win.View
         {
             InitializeComponent();
             DataContext = MainWindowViewModel.Instance;
+        }
+
+        /// <summary>
+        /// Only a click on the dimmed background itself counts, not one inside the lightbox.
+        /// </summary>
+        private void LightBoxArea_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+        {
+            if (e.OriginalSource == sender)
+                MainWindowViewModel.Instance.CloseLightBoxFromBackground();
         }
     }
 }
