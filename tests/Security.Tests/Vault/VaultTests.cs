@@ -15,16 +15,11 @@ using PWM;
 using UiPath.CoreIpc;
 using Utilizr;
 using Utilizr.IPC;
+using Utilizr.Info;
 using Xunit;
 
 namespace Security.Tests.Vault
 {
-    /// <summary>
-    /// The vault is static and lives in SECURITY_DATA_DIR, so every test here runs alone.
-    /// </summary>
-    [CollectionDefinition("Vault", DisableParallelization = true)]
-    public class VaultCollection { }
-
     /// <summary>
     /// The app's own subclass is in the WPF assembly; this one gives the four abstract members.
     /// </summary>
@@ -77,21 +72,26 @@ namespace Security.Tests.Vault
             => _calls.Add((nameof(OnUpdateDiscoveredEntry), new object[] { updatedSuccessfully, errorMessage }));
     }
 
-    [Collection("Vault")]
+    /// <summary>
+    /// The vault is static and lives in the data folder, which the Account collection sets up and
+    /// runs one test at a time in; each test starts without a vault file.
+    /// </summary>
+    [Collection("Account")]
     public class VaultTests : IDisposable
     {
         const string Master = "Correct-Horse-42";
-        readonly string _dir = Path.Combine(Path.GetTempPath(), "vault-" + Guid.NewGuid().ToString("N"));
+        readonly string _dir = Path.Combine(Path.GetTempPath(), "chrome-" + Guid.NewGuid().ToString("N"));
         readonly string _pipe = "pwdext-" + Guid.NewGuid().ToString("N").Substring(0, 12);
         readonly TestPwdExtService _service = new TestPwdExtService();
         readonly ServiceHost _host;
         readonly CallbackSink _sink = new CallbackSink();
         readonly NamedPipeClient<IPwdExtService> _client;
         IPwdExtService Ext => _client.Proxy;
+        static string VaultFile => Path.Combine(AppInfo.DataDirectory, "vault.dat");
 
         public VaultTests()
         {
-            Environment.SetEnvironmentVariable("SECURITY_DATA_DIR", _dir);
+            File.Delete(VaultFile);
             _host = new ServiceHost(_pipe).AddEndpoint<IPwdExtService>(_service);
             _host.Start();
             _client = new NamedPipeClient<IPwdExtService>(_pipe, _sink);
@@ -102,8 +102,9 @@ namespace Security.Tests.Vault
         {
             _client.Dispose();
             _host.Dispose();
-            Environment.SetEnvironmentVariable("SECURITY_DATA_DIR", null);
-            Directory.Delete(_dir, true);
+            File.Delete(VaultFile);
+            if (Directory.Exists(_dir))
+                Directory.Delete(_dir, true);
         }
 
         static void LockByAutoLock()
@@ -192,7 +193,7 @@ namespace Security.Tests.Vault
         {
             PwdManager.SetMasterPassword(Master.ToSecureString());
             PwdManager.AddEntry("bank.com", "cy", "s3cret-Plain");
-            string file = File.ReadAllText(Path.Combine(_dir, "vault.dat"));
+            string file = File.ReadAllText(VaultFile);
             Assert.DoesNotContain("s3cret-Plain", file);
             Assert.DoesNotContain("bank.com", file);
 
