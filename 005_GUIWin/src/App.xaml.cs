@@ -1,10 +1,12 @@
 using System.Windows;
 using GUI.Win.View;
+using GUI.Win.ViewModel;
 
 namespace GUI.Win
 {
     /// <summary>
-    /// The App start: opens the main window over the main view model.
+    /// The App start: opens the main window over the main view model, then asks for a login or
+    /// refreshes the signed-in account.
     /// </summary>
     public partial class App : Application
     {
@@ -14,6 +16,7 @@ namespace GUI.Win
 
             MainWindow = new MainWindow();
             MainWindow.Show();
+            MainWindowViewModel.Instance.Start();
         }
     }
 }

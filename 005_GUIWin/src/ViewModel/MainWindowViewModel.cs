@@ -3,8 +3,11 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using CyleRia;
+using Engine.Win;
 using GetText;
 using GUI.Win.Notifications.LightBox.Account;
+using SharedDesktop.Website;
 using Utilzr.WPF;
 using Utilzr.WPF.Model;
 
@@ -61,6 +64,63 @@ namespace GUI.Win.ViewModel
         private MainWindowViewModel()
         {
             CloseLightBoxCommand = new RelayCommand(_ => CloseLightBox());
+
+            // The login lightbox stays until the login completes, and comes back on a logout.
+            LoginViewModel.Complete += (s, e) => CloseLightBox();
+            SSApp.AppState.LoggedOut += (s, e) => ShowLoginLightbox();
+        }
+
+        /// <summary>
+        /// At the start: the login lightbox while logged out, otherwise a fetch of the account's
+        /// data on a worker thread.
+        /// </summary>
+        public void Start()
+        {
+            if (!SSApp.AppState.IsLoggedIn)
+                ShowLoginLightbox();
+            else
+                Utilizr.Async.AsyncHelper.BeginExecute(() => SSApp.AppState.FetchApiCallForSchedule(false));
+        }
+
+        /// <summary>
+        /// The login lightbox; the user cannot close it, only log in.
+        /// </summary>
+        public void ShowLoginLightbox()
+        {
+            Application.Current.Dispatcher.SafeInvoke(() =>
+            {
+                CurrentLightBox = new LightBoxInfo(new Login(), canUserClose: false);
+            });
+        }
+
+        /// <summary>
+        /// Shown when the account API refuses this device; closing it goes back to the login.
+        /// </summary>
+        public void ShowOutOfDevicesLightbox()
+        {
+            Application.Current.Dispatcher.SafeInvoke(() =>
+            {
+                CurrentLightBox = new LightBoxInfo(new OutOfDevices(ShowLoginLightbox), canUserClose: false);
+            });
+        }
+
+        /// <summary>
+        /// Tells that an add-on expired; its button renews it on the website (url, with origin)
+        /// and closes the lightbox. pageUrl names the in-app store page, which this build does not
+        /// open: renewal goes through the website.
+        /// </summary>
+        public void ShowAddonExpiredLightbox(string addonKey, ITranslatable title, ITranslatable subtitle, ITranslatable text, string pageUrl, SS_URL url, SS_URL_ORIGIN origin, Action closedCallback)
+        {
+            Application.Current.Dispatcher.SafeInvoke(() =>
+            {
+                var icon = $"pack://application:,,,/GUI.Win;component/Resources/Addons/{addonKey}.png";
+                var addonExpired = new AddonExpired(title, subtitle, text, icon, () =>
+                {
+                    SSApp.AppState.WebsiteLinks.LoginToWebsite(url, origin, SS_URL_ACTION.renewal);
+                    CloseLightBox();
+                });
+                CurrentLightBox = new LightBoxInfo(addonExpired, onClosed: closedCallback);
+            });
         }
 
         /// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Engine.Win.SSApp;
+using static Engine.Win.SSApp;
 using GetText;
 using CyleRia;
 using Utilzr.WPF;
@@ -38,7 +38,7 @@ namespace GUI.Win.Notifications.LightBox.Account
         /// Must be kept for WPF Designer support.
         /// </summary>
         [Obsolete("Use constructor with parameter. This is only here for WPF designer support")]
-        public InAppPurchaseOrderProcessing() : this(Translations.Main.i18n("").WrapAsTranslatable(), SS_URL_ORIGIN.LOGGEDOUT, null)
+        public InAppPurchaseOrderProcessing() : this(Translations.Main.i18n("").WrapAsTranslatable(), SS_URL_ORIGIN.NOT_SPECIFIED, null)
         {
         }
 
@@ -71,7 +71,7 @@ namespace GUI.Win.Notifications.LightBox.Account
         {
             // The origin passed in by the caller is forwarded so the support page request carries
             // where it came from. The lightbox closes after the site is opened.
-            AppState.WebsiteLinks.LoginToWebsite(SharedDesktop.Website.SS_URL.CONTACT_SUPPORT, _origin, SS_URL_ACTION.DEFAULT);
+            AppState.WebsiteLinks.LoginToWebsite(SharedDesktop.Website.SS_URL.CONTACT_SUPPORT, _origin, SS_URL_ACTION.NONE);
             CloseLightbox();
         }
 

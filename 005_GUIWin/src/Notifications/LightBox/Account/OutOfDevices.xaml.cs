@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Engine.Win;
-using Engine.Win.SSApp;
+using static Engine.Win.SSApp;
 using SharedDesktop.Website;
 using CyleRia;
 using GetText;
@@ -72,7 +72,7 @@ namespace GUI.Win.Notifications.LightBox.Account
         {
             // Opens the purchase page tagged with the out-of-devices origin. The dialog is then
             // closed, and only after that is the event tracked for all account types.
-            AppState.WebsiteLinks.LoginToWebsite(SS_URL.PURCHASE, SS_URL_ORIGIN.OUTOFDEVICE_POPUP, SS_URL_ACTION.DEFAULT);
+            AppState.WebsiteLinks.LoginToWebsite(SS_URL.UPGRADE, SS_URL_ORIGIN.WIN_GUIV2_OUT_OF_DEVICES_LIGHTBOX, SS_URL_ACTION.NONE);
             _closeAction?.Invoke();
             AppCenterHelper.TrackEvent(Translations.GUICommon.i18n("89bb2dd71089d71203b2616d300369d2"), null, AccountTypeFilter.All, true);
         }
