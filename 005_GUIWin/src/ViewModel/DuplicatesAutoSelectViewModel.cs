@@ -6,6 +6,7 @@ using GetText;
 using GUI.Win.Model;
 using Utilizr.Async;
 using Utilzr.WPF;
+using Action = System.Action;
 
 namespace GUI.Win.ViewModel
 {
@@ -18,17 +19,17 @@ namespace GUI.Win.ViewModel
         #region READONLY
         private readonly Action _close;
         private readonly DuplicatesViewModel _viewModel;
-        public ITranslatable Title { get; } = L._("Auto-select");
-        public ITranslatable ButtonText { get; } = L._("Select");
-        public ITranslatable CancelButtonText { get; } = L._("Cancel");
+        public ITranslatable Title { get; } = L._i("Auto-select");
+        public ITranslatable ButtonText { get; } = L._i("Select");
+        public ITranslatable CancelButtonText { get; } = L._i("Cancel");
         #endregion
 
         #region TRANSLATABLE
-        public ITranslatable CriteriaLabel { get; } = L._("Select for deletion");
-        public ITranslatable PhotoLabel { get; } = L._("Photos");
-        public ITranslatable DocumentLabel { get; } = L._("Documents");
-        public ITranslatable VideosLabel { get; } = L._("Videos");
-        public ITranslatable OthersLabel { get; } = L._("Others");
+        public ITranslatable CriteriaLabel { get; } = L._i("Select for deletion");
+        public ITranslatable PhotoLabel { get; } = L._i("Photos");
+        public ITranslatable DocumentLabel { get; } = L._i("Documents");
+        public ITranslatable VideosLabel { get; } = L._i("Videos");
+        public ITranslatable OthersLabel { get; } = L._i("Others");
         #endregion
 
         #region PUBLIC PROPERTIES
@@ -228,7 +229,7 @@ namespace GUI.Win.ViewModel
         {
             // The message is built lazily, so the text is retranslated with the same exception
             // message after a locale change.
-            ITranslatable message = L._("An error occurred: {0}", () => L.args(ex.Message));
+            ITranslatable message = L._i("An error occurred: {0}", () => L.args(ex.Message));
             MainWindowViewModel.Instance.ShowErrorLightgbox(message);
         }
         #endregion

@@ -6,7 +6,9 @@ using GUI.Win.Model;
 using GetText;
 using System.Windows;
 using Utilizr.Async;
+using Utilizr.Conversion;
 using Environment = System.Environment;
+using Action = System.Action;
 
 namespace GUI.Win.ViewModel
 {
@@ -21,18 +23,18 @@ namespace GUI.Win.ViewModel
         readonly Action _close;
         readonly DuplicatesViewModel _viewModel;
 
-        public ITranslatable Title { get; } = L._("Filter and sort");
-        public ITranslatable ButtonText { get; } = L._("OK");
-        public ITranslatable CancelButtonText { get; } = L._("Cancel");
+        public ITranslatable Title { get; } = L._i("Filter and sort");
+        public ITranslatable ButtonText { get; } = L._i("OK");
+        public ITranslatable CancelButtonText { get; } = L._i("Cancel");
         #endregion
 
         #region TRANSLATABLE
 
-        public ITranslatable MinimumSizeLabel { get; } = L._("Minimum file size:");
-        public ITranslatable MinimumSizePrefixText { get; } = L._("at least ");
-        public ITranslatable MaximumSizeLabel { get; } = L._("Maximum file size:");
-        public ITranslatable MaximumSizePrefixText { get; } = L._("at most ");
-        public ITranslatable SortByLabel { get; } = L._("Sort by:");
+        public ITranslatable MinimumSizeLabel { get; } = L._i("Minimum file size:");
+        public ITranslatable MinimumSizePrefixText { get; } = L._i("at least ");
+        public ITranslatable MaximumSizeLabel { get; } = L._i("Maximum file size:");
+        public ITranslatable MaximumSizePrefixText { get; } = L._i("at most ");
+        public ITranslatable SortByLabel { get; } = L._i("Sort by:");
         public string MaximumExceededText { get; } = "Sliding infinitely to the right";
 
         #endregion
@@ -188,7 +190,7 @@ namespace GUI.Win.ViewModel
         static void ShowError(Exception ex)
         {
             // NewLine is passed as an argument so the error text starts on its own line.
-            ITranslatable message = L._("An error occurred: {0}{1}", () => L.args(Environment.NewLine, ex.Message));
+            ITranslatable message = L._i("An error occurred: {0}{1}", () => L.args(Environment.NewLine, ex.Message));
             MainWindowViewModel.Instance.ShowErrorLightgbox(message);
         }
         #endregion

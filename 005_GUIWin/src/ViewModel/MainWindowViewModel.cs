@@ -64,6 +64,7 @@ namespace GUI.Win.ViewModel
         private MainWindowViewModel()
         {
             CloseLightBoxCommand = new RelayCommand(_ => CloseLightBox());
+            NavigationItems.Add(DuplicatesViewModel.Instance.NavItemVm);
 
             // The login lightbox stays until the login completes, and comes back on a logout.
             LoginViewModel.Complete += (s, e) => CloseLightBox();
