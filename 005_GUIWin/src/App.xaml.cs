@@ -17,6 +17,12 @@ namespace GUI.Win
             MainWindow = new MainWindow();
             MainWindow.Show();
             MainWindowViewModel.Instance.Start();
+            StartVpnPage();
         }
+
+        /// <summary>
+        /// In App.Vpn.cs, which comes into the build with the VPN page.
+        /// </summary>
+        partial void StartVpnPage();
     }
 }

@@ -7,6 +7,7 @@ using CyleRia;
 using Engine.Win;
 using GetText;
 using GUI.Win.Notifications.LightBox.Account;
+using GUI.Win.ViewModel.Settings;
 using SharedDesktop.Website;
 using Utilzr.WPF;
 using Utilzr.WPF.Model;
@@ -163,6 +164,37 @@ namespace GUI.Win.ViewModel
             Application.Current.Dispatcher.SafeInvoke(() =>
             {
                 CurrentLightBox = new LightBoxInfo(new InAppPurchase { DataContext = viewModel }, onClosed: closedCallback);
+            });
+        }
+
+        /// <summary>
+        /// Tells that a feature needs a plan or add-on the account lacks; its button upgrades on the
+        /// website (url, with origin) and closes the lightbox. A family member's account has no
+        /// button: the family administrator upgrades. pageUrl names the in-app store page, which
+        /// this build does not open.
+        /// </summary>
+        public void ShowPremiumFeatureUpgradeLightbox(string addonKey, ITranslatable title, ITranslatable text, string pageUrl, SS_URL url, SS_URL_ORIGIN origin, bool isChildAccount, Action closedCallback)
+        {
+            Application.Current.Dispatcher.SafeInvoke(() =>
+            {
+                var icon = $"pack://application:,,,/GUI.Win;component/Resources/Addons/{addonKey}.png";
+                var upgrade = new PremiumFeatureUpgrade(title, text, icon, !isChildAccount, () =>
+                {
+                    SSApp.AppState.WebsiteLinks.LoginToWebsite(url, origin);
+                    CloseLightBox();
+                });
+                CurrentLightBox = new LightBoxInfo(upgrade, onClosed: closedCallback);
+            });
+        }
+
+        /// <summary>
+        /// Shows a settings page over the window, closed like a lightbox.
+        /// </summary>
+        public void ShowSettingsPage(ISettingsMenuViewModel settingsPage)
+        {
+            Application.Current.Dispatcher.SafeInvoke(() =>
+            {
+                CurrentLightBox = new LightBoxInfo(settingsPage.View);
             });
         }
     }

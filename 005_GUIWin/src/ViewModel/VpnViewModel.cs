@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using GetText;
-using GUI.Win.Enum;
 using GUI.Win.Model;
 using GUI.Win.Notifications;
 using GUI.Win.Notifications.LightBox;
@@ -16,14 +15,13 @@ using GUI.Win.Util;
 using GUI.Win.View;
 using Microsoft.Toolkit.Uwp.Notifications;
 using SharedDesktop;
-using SharedDesktop.Interface;
 using SharedDesktop.UI;
 using SharedDesktop.Website;
 using Branding.Desktop;
 using Engine.Win;
 using Engine.Win.ipc;
 using Engine.Win.ipc.VPN;
-using Engine.Win.SSApp;
+using static Engine.Win.SSApp;
 using Engine.Win.WIFIWatcher;
 using Utilizr;
 using Utilizr.Async;
@@ -41,6 +39,7 @@ using Utilizr.Conversion;
 using Utilizr.VPN;
 using Utilizr.VPN.Win;
 using Timer = System.Timers.Timer;
+using Action = System.Action;
 
 
 namespace GUI.Win.ViewModel
@@ -166,7 +165,7 @@ namespace GUI.Win.ViewModel
                 }
                 else
                 {
-                    NotificationHelper.Instance.VpnConnected(L._i("You are now connected to {0}", () => new LArgsInfo(location?.DisplayNameUpper)));
+                    NotificationHelper.Instance.VpnConnected(L._i("You are now connected to {0}", () => L.args(location?.DisplayNameUpper)));
                 }
 
             };
@@ -182,7 +181,7 @@ namespace GUI.Win.ViewModel
                 _isAutoConnect = false;
                 RefreshVPNState();
                 VPNLocationWrapper location = context as VPNLocationWrapper;
-                NotificationHelper.Instance.VpnDisconnected(L._i("You have been disconnected from {0}.", () => new LArgsInfo(location?.DisplayNameUpper)));
+                NotificationHelper.Instance.VpnDisconnected(L._i("You have been disconnected from {0}.", () => L.args(location?.DisplayNameUpper)));
                 Ipv6Helper.Instance.StopIpv6LeakProtection();
             };
 
@@ -657,6 +656,8 @@ namespace GUI.Win.ViewModel
             }
         }
 
+        public bool LightBoxVisible => CurrentLightBox.Show;
+
         public void ShowInAppUpgradeLightBox(Addon addon, Action closedCallback)
         {
             var vm = new InAppPurchaseViewModel(
@@ -698,8 +699,8 @@ namespace GUI.Win.ViewModel
                 L._i("SecureLine Upgrade"),
                 upgradeProtectMore,
                 PageUrls.VPN_UPSELL_WINDOWS,
-                SS_URL.PRODUCTINFO_VPN,
-                SS_URL_ORIGIN.OPEN_VPN_UPSELL,
+                SS_URL.VPN_LEARN_MORE,
+                SS_URL_ORIGIN.WIN_GUIV2_VPN_ADDON_ACCESS_UPGRADE_LIGHTBOX,
                 isChildAccount,
                 closedCallback);
         }
@@ -712,8 +713,8 @@ namespace GUI.Win.ViewModel
                 L._i("{0}'s SecureLine subscription has expired.", () => L.args(Config.Instance.BrandDisplayName)),
                 L._i("You are no longer be able to use SecureLine, please renew to stay protected. You are subscription will automatically renew on {0}", () => L.args(Config.Instance.BrandDisplayName)),
                 PageUrls.VPN_UPSELL_EXPIRED_WINDOWS,
-                SS_URL.RENEW_VPN,
-                SS_URL_ORIGIN.OPEN_VPN_EXPIRED,
+                SS_URL.VPN_UPGRADE,
+                SS_URL_ORIGIN.WIN_GUIV2_VPN_ADDON_EXPIRED,
                 closedCallback);
         }
 
@@ -723,7 +724,7 @@ namespace GUI.Win.ViewModel
             ITranslatable productName = vpnAddon?.Name?.WrapAsTranslatable() ?? L._i("SecureLine");
             // A background click does not close this lightbox; only the processing view's callback
             // or the close path does.
-            InAppPurchaseOrderProcessing inAppOrderProcessing = new InAppPurchaseOrderProcessing(productName, SS_URL_ORIGIN.OPEN_VPN_UPSELL, () => CloseLightbox());
+            InAppPurchaseOrderProcessing inAppOrderProcessing = new InAppPurchaseOrderProcessing(productName, SS_URL_ORIGIN.WIN_GUIV2_VPN_ADDON_ACCESS_UPGRADE_LIGHTBOX, () => CloseLightbox());
             CurrentLightBox = new LightBoxInfo(inAppOrderProcessing) { SuppressCloseOnClickBackground = true, OnClosed = closedCallback };
         }
 
@@ -754,11 +755,11 @@ namespace GUI.Win.ViewModel
         public bool HasAddon => Account.Instance.HasVpnAndNotExpired;
         public bool HasAddonExpired => Account.Instance.VpnUpsellExpired;
 
-        public SS_URL_ORIGIN InAppPurchaseTrackingBought => SS_URL_ORIGIN.IN_APP_VPN_BOUGHT;
+        public SS_URL_ORIGIN InAppPurchaseTrackingBought => SS_URL_ORIGIN.WIN_GUIV2_VPN_ADDON_INAPP_PURCHASE_BOUGHT;
 
-        public SS_URL_ORIGIN InAppPurchaseTrackingFailed => SS_URL_ORIGIN.IN_APP_VPN_FAILED;
+        public SS_URL_ORIGIN InAppPurchaseTrackingFailed => SS_URL_ORIGIN.WIN_GUIV2_VPN_ADDON_INAPP_PURCHASE_FAILED;
 
-        public SS_URL_ORIGIN InAppPurchaseTrackingStillProcessing => SS_URL_ORIGIN.IN_APP_VPN_STILL_PROCESSING;
+        public SS_URL_ORIGIN InAppPurchaseTrackingStillProcessing => SS_URL_ORIGIN.WIN_GUIV2_VPN_ADDON_INAPP_PURCHASE_BOUGHT_STILL_PROCESSING;
 
         public string AddonPlanCode => PlanCodes.Vpn;
 
