@@ -71,7 +71,7 @@ namespace GUI.Win.Model
             {
                 // Both the user location and the nearest server are looked up again on every read.
                 // With no known location, no entry counts as closest.
-                GeoCoordinate location = Loadable<User.Details>.Instance.VpnUserLocation;
+                GeoCoordinate location = Loadable<CyleRia.User.Details>.Instance.VpnUserLocation;
 
                 bool isClosestLocation = location != null
                     && Loadable<VpnLocationList>.Instance.GetNearestServer(location).Equals(VpnLocation);
