@@ -1,34 +1,9 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Engine.Win.Antivirus;
 using Engine.Win.ipc;
 using Engine.Win.ipc.Antivirus;
-using Engine.Win.SSApp;
-using Engine.Win.SSApp.API.UFDS;
-using GUI.Win.ApplicationStateResources;
-using GUI.Win.AVModule.FirstScan;
-using GUI.Win.AVModule.Trapping;
-using GUI.Win.AVModule.Trapping.ScanResult;
-using GUI.Win.Components.Lightbox;
-using GUI.Win.Components.Lightbox.Attributes;
-using GUI.Win.Components.Lightbox.ScreenNavigation.LightboxArgument;
-using GUI.Win.Components.Lightbox.ScreenNavigation.LightboxNavigation;
-using GUI.Win.Components.Lightbox.View.IdProtect.ViolationLimit;
-using GUI.Win.Components.StatusItems;
-using GUI.Win.Components.TrayPop;
-using GUI.Win.Components.TrayPop.EngineData;
-using GUI.Win.Components.TrayPop.TrayPopContent;
-using GUI.Win.DevMenu;
-using GUI.Win.MvvmForWpf.Command;
-using GUI.Win.View.Dialogs;
-using GUI.Win.View.Dialogs.MessageBox;
-using GUI.Win.View.Dialogs.MessageBox.Thirdparty;
-using GUI.Win.View.MainWindow.Homescreen;
-using GUI.Win.View.MainWindow.ProgressScreen;
-using GUI.Win.View.Resources;
-using GUI.Win.View.Services.Plan;
-using GUI.Win.View.Validations.AddonKeyValidation;
+using static Engine.Win.SSApp;
 
 namespace GUI.Win.View
 {
@@ -44,6 +19,7 @@ namespace GUI.Win.View
         /// </summary>
         public DevtoolsWindow()
         {
+            InitializeComponent();
         }
         
         /// <summary>

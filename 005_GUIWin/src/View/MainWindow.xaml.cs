@@ -13,6 +13,15 @@ namespace GUI.Win.View
         {
             InitializeComponent();
             DataContext = MainWindowViewModel.Instance;
+#if !DEBUG
+            // The development menu is for development builds only.
+            DevelopmentMenu.Visibility = Visibility.Collapsed;
+#endif
+        }
+
+        private void DevTools_Click(object sender, RoutedEventArgs e)
+        {
+            new DevtoolsWindow { Owner = this }.Show();
         }
 
         /// <summary>
