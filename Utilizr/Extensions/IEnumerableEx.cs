@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 
 namespace Utilizr.Extensions
 {
@@ -12,6 +13,14 @@ namespace Utilizr.Extensions
         {
             foreach (T item in items)
                 action(item);
+        }
+
+        /// <summary>
+        /// A new observable collection holding the items in their order.
+        /// </summary>
+        public static ObservableCollection<T> ToObservableCollection<T>(this IEnumerable<T> items)
+        {
+            return new ObservableCollection<T>(items);
         }
     }
 }

@@ -9,7 +9,7 @@ using GetText;
 using GUI.Win.Notifications;
 using GUI.Win.Notifications.LightBox.App;
 using GUI.Win.Util;
-using GUI.Win.Util.Mutexes;
+using static GUI.Win.Util.Mutexes;
 using SharedDesktop;
 using CyleRia;
 using Utilizr;
@@ -21,7 +21,6 @@ using Utilzr.WPF.Util;
 using GUI.Win.View;
 using GUI.Win.ViewModel.Settings;
 using Engine.Win.ipc;
-using GUI.Win.Util.ExtensionMethods;
 using Engine.Win.UrlBlock;
 
 namespace GUI.Win.ViewModel
@@ -277,7 +276,7 @@ namespace GUI.Win.ViewModel
 
         public void Submit(object paramter = null)
         {
-            SSApp.AppState.WebsiteLinks.GoToWebsite(SharedDesktop.Website.SS_URL.Online_Questions, CyleRia.SS_URL_ORIGIN.MainWindow);
+            SSApp.AppState.WebsiteLinks.GoToWebsite(SharedDesktop.Website.SS_URL.SUBMIT_MALICIOUS_URL, CyleRia.SS_URL_ORIGIN.NOT_SPECIFIED);
         }
 
         #endregion commands

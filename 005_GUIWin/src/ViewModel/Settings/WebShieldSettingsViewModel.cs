@@ -10,7 +10,7 @@ using GetText;
 using GUI.Win.Model;
 using GUI.Win.Util;
 using GUI.Win.View.Settings;
-using GUI.Win.ViewModel.Toasts;
+using Engine.Win.UrlBlock;
 using SharedDesktop;
 using Branding.Desktop;
 using Utilizr;
@@ -81,12 +81,12 @@ namespace GUI.Win.ViewModel.Settings
 		{
 			// Any mode other than Off reads as true. Setting true always stores OnAtStartup, and
 			// false stores Off.
-			get => Loadable<SharedDesktop.Settings>.Instance.WebshieldUserMode != WebshieldUserMode.Off;
+			get => Loadable<SharedDesktop.Settings>.Instance.WebshieldUserMode != WebshieldUserMode.Disabled;
 			set
 			{
 				Loadable<SharedDesktop.Settings>.Instance.WebshieldUserMode = value
-					? WebshieldUserMode.OnAtStartup
-					: WebshieldUserMode.Off;
+					? WebshieldUserMode.Enable
+					: WebshieldUserMode.Disabled;
 				
 				OnPropertyChanged(nameof(IsEnabledAtStartup));
 				// This is stored locally only, with no service call, so it cannot fail here.

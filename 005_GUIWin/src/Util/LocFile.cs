@@ -1,0 +1,10 @@
+namespace GUI.Win.Util
+{
+    /// <summary>
+    /// Icons of the navigation, as pack URIs into GUI.Win's resources.
+    /// </summary>
+    public static class LocFile
+    {
+        public const string WebShieldIcon = "pack://application:,,,/GUI.Win;component/Resources/Menu/webshield.png";
+    }
+}

@@ -1,0 +1,32 @@
+using System.Threading;
+
+namespace GUI.Win.Util
+{
+    /// <summary>
+    /// Named signals by which other processes of the user's session hand the app work.
+    /// </summary>
+    public static class Mutexes
+    {
+        /// <summary>
+        /// Set when the web shield handed over a domain to allow (in Switches or
+        /// WebshieldStoredSwitches); the web shield page then asks the user to confirm it.
+        /// </summary>
+        public static EventWaitHandle WebShieldWhitelist { get; } = new EventWaitHandle(false, EventResetMode.AutoReset, "Security.WebShieldWhitelist");
+
+        /// <summary>
+        /// Waits for the handle; a mutex left by a process that ended without releasing it counts as
+        /// signalled.
+        /// </summary>
+        public static bool SafeWaitOne(this WaitHandle handle, int millisecondsTimeout = Timeout.Infinite)
+        {
+            try
+            {
+                return handle.WaitOne(millisecondsTimeout);
+            }
+            catch (AbandonedMutexException)
+            {
+                return true;
+            }
+        }
+    }
+}
