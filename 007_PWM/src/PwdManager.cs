@@ -88,10 +88,23 @@ namespace PWM
                 _vault = vault;
                 _key = key;
 
+                SetAutoLock(autoLockMs);
+            }
+            Unlocked?.Invoke(null, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Restarts the open vault's auto-lock with a new time from now (0 or less: none); a
+        /// locked vault is left alone.
+        /// </summary>
+        public static void SetAutoLock(long autoLockMs)
+        {
+            lock (_lock)
+            {
+                if (_key == null) return;
                 _autoLockTimer?.Dispose();
                 _autoLockTimer = autoLockMs > 0 ? new Timer(_ => Lock(), null, autoLockMs, Timeout.Infinite) : null;
             }
-            Unlocked?.Invoke(null, EventArgs.Empty);
         }
 
         private static void Lock()

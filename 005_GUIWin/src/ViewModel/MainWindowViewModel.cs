@@ -66,6 +66,8 @@ namespace GUI.Win.ViewModel
         {
             CloseLightBoxCommand = new RelayCommand(_ => CloseLightBox());
             NavigationItems.Add(DuplicatesViewModel.Instance.NavItemVm);
+            NavigationItems.Add(PasswordVaultViewModel.Instance.NavGroupVm.NavItemVm);
+            NavigationItems.Add(SettingsViewModel.Instance.NavItemVm);
 
             // The login lightbox stays until the login completes, and comes back on a logout.
             LoginViewModel.Complete += (s, e) => CloseLightBox();
@@ -188,13 +190,14 @@ namespace GUI.Win.ViewModel
         }
 
         /// <summary>
-        /// Shows a settings page over the window, closed like a lightbox.
+        /// Opens the settings page on the given settings menu. Safe to call from any thread.
         /// </summary>
         public void ShowSettingsPage(ISettingsMenuViewModel settingsPage)
         {
             Application.Current.Dispatcher.SafeInvoke(() =>
             {
-                CurrentLightBox = new LightBoxInfo(settingsPage.View);
+                SettingsViewModel.Instance.SelectedMenu = settingsPage;
+                CurrentView = SettingsViewModel.Instance.NavItemVm;
             });
         }
     }

@@ -20,6 +20,9 @@ using System.Runtime.CompilerServices;
 
 namespace GUI.Win.ViewModel
 {
+    // GUI.Win.Strings (the string table) would hide the tags class here.
+    using Strings = GUI.Win.Util.Strings;
+
     /// <summary>
     /// View model for the vault setup lightbox, which steps through SetupState in enum order:
     /// master password, optional browser import, then completion.

@@ -16,6 +16,9 @@ using ParentViewModel = Utilzr.WPF.ParentViewModel;
 
 namespace GUI.Win.ViewModel
 {
+    // GUI.Win.Strings (the string table) would hide the tags class here.
+    using Strings = GUI.Win.Util.Strings;
+
     /// <summary>
     /// View model for the unlock screen: it checks the typed master password in the background and
     /// turns a dial while the user types.

@@ -1,8 +1,5 @@
-using Branding.Desktop.Dalrotia;
-using Engine.Win.SSApp;
+using static Engine.Win.SSApp;
 using GUI.Win.GuiTools.Localization;
-using GUI.Win.GuiTools.Settings;
-using GUI.Win.ViewModel.Notifications;
 using GUI.Win.Model;
 using GetText;
 using SharedDesktop;

@@ -12,6 +12,9 @@ using GUI.Win.GuiTools.Localization;
 
 namespace GUI.Win.ViewModel.Settings
 {
+    // GUI.Win.Strings (the string table) would hide the tags class here.
+    using Strings = GUI.Win.Util.Strings;
+
     /// <summary>
     /// Every toggle reads and writes SharedDesktop.Settings.Instance directly, so the page holds no
     /// copy of its own and never goes stale.

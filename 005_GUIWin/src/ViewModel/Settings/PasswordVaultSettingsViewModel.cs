@@ -4,7 +4,7 @@ using System.Windows.Input;
 using GetText;
 using SharedDesktop;
 using SharedDesktop.Model;
-using Engine.Win.SSApp;
+using static Engine.Win.SSApp;
 using Branding.Desktop;
 using Utilzr.WPF;
 using static GUI.Win.GuiTools.Names;
@@ -15,6 +15,9 @@ using GUI.Win.GuiTools.Localization;
 
 namespace GUI.Win.ViewModel.Settings
 {
+    // GUI.Win.Strings (the string table) would hide the tags class here.
+    using Strings = GUI.Win.Util.Strings;
+
     /// <summary>
     /// Vault settings read and write SharedDesktop.Settings.Instance directly. LoadState is empty
     /// because nothing is cached here.
@@ -101,9 +104,9 @@ namespace GUI.Win.ViewModel.Settings
 
             // A saved Never is replaced by Ask, and Never is left out of the list below, so the
             // selection always has a matching item. This write raises no SaveState.
-            var autoLockUnsavedActionNever = AutoLockUnsavedAction.Never;
+            var autoLockUnsavedActionNever = AutoLockUnsavedAction.Unlocked;
             if (SharedDesktop.Settings.Instance.PwdVaultAutoLockUnsavedChangesAction == autoLockUnsavedActionNever)
-                SharedDesktop.Settings.Instance.PwdVaultAutoLockUnsavedChangesAction = AutoLockUnsavedAction.Ask;
+                SharedDesktop.Settings.Instance.PwdVaultAutoLockUnsavedChangesAction = AutoLockUnsavedAction.Notify;
 
             AutoLockUnsavedActions = new List<AutoLockUnsavedActionItem>();
             // The items follow Enum.GetValues order, which is the order of the underlying values.
