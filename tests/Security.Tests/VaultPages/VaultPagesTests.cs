@@ -3,6 +3,7 @@ using System.IO;
 using System.Threading;
 using PWM;
 using Utilizr;
+using Utilizr.Info;
 using Utilizr.Validation;
 using Xunit;
 
@@ -57,20 +58,17 @@ namespace Security.Tests.VaultPages
     }
 
     /// <summary>
-    /// A new auto-lock time from the vault settings applies to the open vault.
+    /// A new auto-lock time from the vault settings applies to the open vault. The vault lives in
+    /// the data folder the Account collection sets up; each test starts without a vault file.
     /// </summary>
-    [Collection("Vault")]
+    [Collection("Account")]
     public class AutoLockSettingTests : IDisposable
     {
-        readonly string _dir = Path.Combine(Path.GetTempPath(), "vaultpages-" + Guid.NewGuid().ToString("N"));
+        static string VaultFile => Path.Combine(AppInfo.DataDirectory, "vault.dat");
 
-        public AutoLockSettingTests() => Environment.SetEnvironmentVariable("SECURITY_DATA_DIR", _dir);
+        public AutoLockSettingTests() => File.Delete(VaultFile);
 
-        public void Dispose()
-        {
-            Environment.SetEnvironmentVariable("SECURITY_DATA_DIR", null);
-            Directory.Delete(_dir, true);
-        }
+        public void Dispose() => File.Delete(VaultFile);
 
         [Fact]
         public void New_auto_lock_time_locks_the_open_vault()
