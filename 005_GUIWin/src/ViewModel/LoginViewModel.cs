@@ -147,6 +147,8 @@ namespace GUI.Win.ViewModel
                 finally
                 {
                     IsBusy = false;
+                    // The login button asks CanExecute again now rather than on the next input.
+                    Application.Current.Dispatcher.SafeInvoke(CommandManager.InvalidateRequerySuggested);
                 }
             });
         }
