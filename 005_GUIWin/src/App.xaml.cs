@@ -60,6 +60,7 @@ namespace GUI.Win
             MainWindow = new MainWindow();
             MainWindow.Show();
             MainWindowViewModel.Instance.Start();
+            StartBrowsersPages();
             StartVpnPage();
             if (showPasswordVault)
                 ShowPasswordVault();
@@ -84,5 +85,10 @@ namespace GUI.Win
         /// In App.Vpn.cs, which comes into the build with the VPN page.
         /// </summary>
         partial void StartVpnPage();
+
+        /// <summary>
+        /// In App.Browsers.cs, which comes into the build with the Browsers page.
+        /// </summary>
+        partial void StartBrowsersPages();
     }
 }

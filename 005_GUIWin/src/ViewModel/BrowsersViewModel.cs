@@ -4,11 +4,10 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using Engine.Win.SSApp;
+using static Engine.Win.SSApp;
 using GetText;
 using GUI.Win.Controls;
 using GUI.Win.Model;
-using GUI.Win.Model.Groups;
 using GUI.Win.Notifications;
 using GUI.Win.Notifications.LightBox.App;
 using GUI.Win.Notifications.LightBox.Marketing;
@@ -28,13 +27,13 @@ using Utilizr.Logging;
 using CyleRia.User;
 using CyleRia;
 using Utilzr.WPF;
-using Utilizr.Util;
 using Utilzr.WPF.Controls.DataPointCounter;
 using Utilzr.WPF.Model;
 using Utilzr.WPF.Util;
 using SystemToolsWindows.WebData;
 using SystemToolsWindows.WebData.Implementation;
 using GUI.Win.View.Windows;
+using Action = System.Action;
 
 namespace GUI.Win.ViewModel
 {
@@ -880,8 +879,8 @@ namespace GUI.Win.ViewModel
             {
                 // Free scan trial users get the free origin, and every other free or evaluation
                 // account gets the trial origin.
-                var origin = Account.Instance.IsFreeScanTrial ? SS_URL_ORIGIN.BROWSERS_FREE : SS_URL_ORIGIN.BROWSERS_TRIAL;
-                AppState.WebsiteLinks.LoginToWebsite(SharedDesktop.Website.SS_URL.MANAGE, origin);
+                var origin = Account.Instance.IsFreeScanTrial ? SS_URL_ORIGIN.WIN_GUIV2_FREE_EDITION_BROWSERS_CLEANED : SS_URL_ORIGIN.WIN_GUIV2_TRIAL_EDITION_BROWSERS_CLEANED;
+                AppState.WebsiteLinks.LoginToWebsite(SharedDesktop.Website.SS_URL.UPGRADE, origin);
             }
             // The done view is always dismissed, after any upgrade page has been opened.
             CleanDoneDismiss();
@@ -953,7 +952,7 @@ namespace GUI.Win.ViewModel
                 GetText.L._i("Become fully protected from online threats ", () => GetText.L.args(Loadable<Branding.Desktop.Config>.Instance.BrandDisplayName)),
                 GetText.L._i("Unfortunately your free scan was not able to check all the areas of risk for your computer. With a full {BrandDisplayName} protection you'd been able to see all the risks and have them removed immediately.", () => GetText.L.args(Loadable<Branding.Desktop.Config>.Instance.BrandDisplayName, Environment.NewLine)),
                 GetText.L._i("Upgrade to Full Version"),
-                SS_URL_ORIGIN.BROWSERS_FREE_UPGRADE_BTN,
+                SS_URL_ORIGIN.WIN_GUIV2_FREE_EDITION_BROWSERS_ATTEMPT,
                 "Learn how to prevent {0} from tracking your online activity",
                 closedCallback);
         }
@@ -993,13 +992,13 @@ namespace GUI.Win.ViewModel
             // trial.
             if (isFree)
             {
-                actionSendUser = SS_URL_ORIGIN.BROWSERS_FREE;
-                actionTextLink = SS_URL_ORIGIN.BROWSERS_FREE_CURRENT_PROTECTION;
+                actionSendUser = SS_URL_ORIGIN.WIN_GUIV2_FREE_EDITION_BROWSERS_CLEANED;
+                actionTextLink = SS_URL_ORIGIN.WIN_GUIV2_FREE_EDITION_BROWSERS_CLEANED_GRACE_PERIOD;
             }
             else
             {
-                actionSendUser = SS_URL_ORIGIN.BROWSERS_TRIAL;
-                actionTextLink = SS_URL_ORIGIN.BROWSERS_TRIAL_EXPIRING;
+                actionSendUser = SS_URL_ORIGIN.WIN_GUIV2_TRIAL_EDITION_BROWSERS_CLEANED;
+                actionTextLink = SS_URL_ORIGIN.WIN_GUIV2_TRIAL_EDITION_BROWSERS_CLEANED;
             }
             MainWindowViewModel.Instance.ShowFreeOrTrialUserNagLightBox(
                 GetText.L._i("Security Checks"),

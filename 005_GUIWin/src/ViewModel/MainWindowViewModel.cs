@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
@@ -7,6 +8,7 @@ using CyleRia;
 using Engine.Win;
 using GetText;
 using GUI.Win.Notifications.LightBox.Account;
+using GUI.Win.Notifications.LightBox.Marketing;
 using GUI.Win.ViewModel.Settings;
 using SharedDesktop.Website;
 using Utilzr.WPF;
@@ -198,6 +200,66 @@ namespace GUI.Win.ViewModel
             {
                 SettingsViewModel.Instance.SelectedMenu = settingsPage;
                 CurrentView = SettingsViewModel.Instance.NavItemVm;
+            });
+        }
+
+        /// <summary>
+        /// After a clean: a short note that it is complete, unless another lightbox (such as the
+        /// free-or-trial nag) is already showing.
+        /// </summary>
+        public void ShowPostCleanLightbox(bool cleaned)
+        {
+            if (!cleaned) return;
+            Application.Current.Dispatcher.SafeInvoke(() =>
+            {
+                if (CurrentLightBox.Show) return;
+                ShowErrorLightgbox(L._i("Cleaning complete."));
+            });
+        }
+
+        /// <summary>
+        /// Tells a free account that the feature (featureKey, which fills the {0} of
+        /// learnMoreFormat) needs the full version. The button opens the upgrade page with the
+        /// origin, the link the help pages.
+        /// </summary>
+        public void ShowFreeUserPaywallLightBox(string featureKey, ITranslatable subtitle, ITranslatable title, ITranslatable text,
+            ITranslatable buttonText, SS_URL_ORIGIN origin, string learnMoreFormat, Action closedCallback)
+        {
+            Application.Current.Dispatcher.SafeInvoke(() =>
+            {
+                var paywall = new FreeUserPaywall(title, subtitle, text, buttonText, string.Format(learnMoreFormat, featureKey),
+                    () =>
+                    {
+                        SSApp.AppState.WebsiteLinks.LoginToWebsite(SS_URL.UPGRADE, origin);
+                        CloseLightBox();
+                    },
+                    () => SSApp.AppState.WebsiteLinks.GoToWebsite(SS_URL.HELP, origin));
+                CurrentLightBox = new LightBoxInfo(paywall, onClosed: closedCallback);
+            });
+        }
+
+        /// <summary>
+        /// After a clean by a free or evaluation account: what was cleaned, with the upgrade page
+        /// (buttonOrigin) and the account's page (linkOrigin) to go on to.
+        /// </summary>
+        public void ShowFreeOrTrialUserNagLightBox(ITranslatable title, ITranslatable message, List<FreeAndTrialNagDataPoint> dataPoints,
+            ITranslatable text, SS_URL_ORIGIN buttonOrigin, SS_URL_ORIGIN linkOrigin, string featureKey, string[] summaryLines)
+        {
+            AppCenterHelper.TrackEvent(featureKey + "FreeOrTrialNag");
+            Application.Current.Dispatcher.SafeInvoke(() =>
+            {
+                var nag = new FreeOrTrialUserNag(title, message, dataPoints, text, string.Concat(summaryLines),
+                    () =>
+                    {
+                        SSApp.AppState.WebsiteLinks.LoginToWebsite(SS_URL.UPGRADE, buttonOrigin);
+                        CloseLightBox();
+                    },
+                    () =>
+                    {
+                        SSApp.AppState.WebsiteLinks.LoginToWebsite(SS_URL.ACCOUNT, linkOrigin);
+                        CloseLightBox();
+                    });
+                CurrentLightBox = new LightBoxInfo(nag);
             });
         }
     }

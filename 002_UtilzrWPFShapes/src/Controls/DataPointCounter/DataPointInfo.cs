@@ -51,6 +51,16 @@ namespace Utilzr.WPF
             return copy;
         }
 
+        /// <summary>
+        /// Makes bound views read the texts and the total again after a language switch.
+        /// </summary>
+        public void InvalidateLocale()
+        {
+            OnPropertyChanged(nameof(Title));
+            OnPropertyChanged(nameof(Description));
+            OnPropertyChanged(nameof(TotalString));
+        }
+
         protected virtual void OnPropertyChanged(string propertyName)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
