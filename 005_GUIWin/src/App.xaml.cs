@@ -3,10 +3,13 @@ using System.Linq;
 using System.Threading;
 using System.Windows;
 using GUI.Win.IPC;
+using GUI.Win.Util;
 using GUI.Win.View;
 using GUI.Win.ViewModel;
 using PasswordExtension.IPC;
+using SharedDesktop;
 using UiPath.CoreIpc;
+using Utilizr;
 using Utilizr.Logging;
 using Utilzr.WPF;
 
@@ -47,6 +50,23 @@ namespace GUI.Win
             if (firstApp)
                 ThreadPool.RegisterWaitForSingleObject(showPasswordVaultSignal, (state, timedOut) => Dispatcher.SafeInvoke(ShowPasswordVault), null, Timeout.Infinite, false);
 
+            // The web shield starts the app with -webshieldwhitelist <domain> to allow a site: the
+            // web shield page asks the user, the one of the app already running when there is one.
+            int allowArg = Array.IndexOf(e.Args, "-webshieldwhitelist");
+            if (allowArg >= 0 && allowArg + 1 < e.Args.Length)
+            {
+                if (firstApp)
+                    Switches.Instance.WebShieldWhitelisted = e.Args[allowArg + 1];
+                else
+                {
+                    Loadable<WebshieldStoredSwitches>.Instance.WebShieldWhitelisted = e.Args[allowArg + 1];
+                    Loadable<WebshieldStoredSwitches>.SaveInstance();
+                    Mutexes.WebShieldWhitelist.Set();
+                    Shutdown();
+                    return;
+                }
+            }
+
             try
             {
                 _pwdExtHost = new ServiceHost(PwdExtPipeName).AddEndpoint<IPwdExtService>(new PwdExtService());
@@ -62,6 +82,7 @@ namespace GUI.Win
             MainWindowViewModel.Instance.Start();
             StartBrowsersPages();
             StartVpnPage();
+            StartWebShieldPage();
             if (showPasswordVault)
                 ShowPasswordVault();
         }
@@ -90,5 +111,10 @@ namespace GUI.Win
         /// In App.Browsers.cs, which comes into the build with the Browsers page.
         /// </summary>
         partial void StartBrowsersPages();
+
+        /// <summary>
+        /// In App.WebShield.cs, which comes into the build with the web shield page.
+        /// </summary>
+        partial void StartWebShieldPage();
     }
 }

@@ -56,5 +56,25 @@ namespace GUI.Win.ViewModel.Settings
             NavItemVm = new NavigationItemViewModel("Settings", L._i("Settings"), L._i("Change how the app works"),
                 NavCategory.Security, false, null, new LazyUI(() => new SettingsPage { DataContext = this }));
         }
+
+        /// <summary>
+        /// Tells that the service refused or failed a setting's change, which is left as it was.
+        /// Safe to call from any thread.
+        /// </summary>
+        public static void ShowFailedToUpdateValue(string error)
+        {
+            MainWindowViewModel.Instance.ShowErrorLightgbox(L._i("The setting could not be changed.{0}{0}Error: {1}",
+                () => L.args(System.Environment.NewLine, error)));
+        }
+
+        /// <summary>
+        /// Tells that the menu could not read its state, so its settings are not shown as they are.
+        /// Safe to call from any thread.
+        /// </summary>
+        public void ShowLoadStateFailure(ISettingsMenuViewModel menu)
+        {
+            MainWindowViewModel.Instance.ShowErrorLightgbox(L._i("The {0} settings could not be loaded.",
+                () => L.args(menu.MenuTitle.Translation)));
+        }
     }
 }
