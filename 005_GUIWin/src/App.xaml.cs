@@ -2,7 +2,10 @@ using System;
 using System.Linq;
 using System.Threading;
 using System.Windows;
+using Engine.Win;
 using GUI.Win.IPC;
+using GUI.Win.Notifications;
+using GUI.Win.Notifications.DesktopToast;
 using GUI.Win.Util;
 using GUI.Win.View;
 using GUI.Win.ViewModel;
@@ -10,6 +13,8 @@ using PasswordExtension.IPC;
 using SharedDesktop;
 using UiPath.CoreIpc;
 using Utilizr;
+using Utilizr.Async;
+using Utilizr.Info;
 using Utilizr.Logging;
 using Utilzr.WPF;
 
@@ -33,10 +38,16 @@ namespace GUI.Win
         /// </summary>
         private const string ShowPasswordVaultSignalName = "Security.ShowPasswordVault";
 
+        private static readonly TimeSpan AccountFetchInterval = TimeSpan.FromHours(1);
+
         private ServiceHost _pwdExtHost;
+        private Timer _accountFetchTimer;
 
         protected override void OnStartup(StartupEventArgs e)
         {
+            // A crash anywhere is reported and ends the app.
+            AppDomain.CurrentDomain.UnhandledException += CrashHandler.HandleCrash;
+
             base.OnStartup(e);
 
             bool showPasswordVault = e.Args.Contains("-passwordvault");
@@ -77,6 +88,11 @@ namespace GUI.Win
                 Log.Exception(nameof(App), ex, "Couldn't host the password extension service");
             }
 
+            // Every notice the notification manager lets through shows as a tray popup.
+            SSApp.AppState.NotificationManager.ShowTrayNotification += (s, args) =>
+                Dispatcher.SafeInvoke(() => new TrayPopup(args).Show());
+            InstallToastShortcut();
+
             MainWindow = new MainWindow();
             MainWindow.Show();
             MainWindowViewModel.Instance.Start();
@@ -85,6 +101,45 @@ namespace GUI.Win
             StartWebShieldPage();
             if (showPasswordVault)
                 ShowPasswordVault();
+
+            // Start fetched the account; it is fetched again every hour, since the notifications
+            // read it.
+            _accountFetchTimer = new Timer(_ => SSApp.AppState.FetchApiCallForSchedule(false), null, AccountFetchInterval, AccountFetchInterval);
+            StartNotifications();
+            WatchShowApp();
+        }
+
+        /// <summary>
+        /// Windows delivers a desktop app's toasts only through a start-menu shortcut that names it.
+        /// </summary>
+        private static void InstallToastShortcut()
+        {
+            if (!Platform.IsWin10AndHigher)
+                return;
+
+            try
+            {
+                Shortcut.InstallShortcut();
+            }
+            catch (Exception ex)
+            {
+                Log.Exception(nameof(App), ex, "Toast shortcut");
+            }
+        }
+
+        /// <summary>
+        /// Another process (or a notice's button) sets Mutexes.ShowApp to bring the main window up.
+        /// </summary>
+        private static void WatchShowApp()
+        {
+            AsyncHelper.BeginExecute(() =>
+            {
+                while (true)
+                {
+                    Mutexes.ShowApp.SafeWaitOne(-1);
+                    MainWindowViewModel.OpenMainWindowAndBringIntoFocus();
+                }
+            });
         }
 
         /// <summary>
@@ -116,5 +171,11 @@ namespace GUI.Win
         /// In App.WebShield.cs, which comes into the build with the web shield page.
         /// </summary>
         partial void StartWebShieldPage();
+
+        /// <summary>
+        /// In App.Notifications.cs, which comes into the build with the notifications: creates the
+        /// notification helper, whose timer runs the scheduled popups.
+        /// </summary>
+        partial void StartNotifications();
     }
 }

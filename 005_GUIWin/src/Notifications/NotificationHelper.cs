@@ -10,6 +10,7 @@ using Engine.Win.ipc;
 using Engine.Win.ipc.Antivirus;
 using Engine.Win.ipc.UrlBlock;
 using GetText;
+using GUI.Win.Controls;
 using GUI.Win.Notifications.Args;
 using GUI.Win.Util;
 using GUI.Win.ViewModel;
@@ -529,9 +530,9 @@ namespace GUI.Win.Notifications
                 "renewalOffer",
                 title,
                 notificationBody,
-                NotificationType.OffersAndHints,
+                NotificationType.Marketing,
                 localDiscount > 0 ? L._i("Hurry! Up to {0}% off, today only!", () => L.args(localDiscount)) : L._i("Limited-time bonuses, today only!"),
-                () => SSApp.AppState.WebsiteLinks.LoginToWebsite(SS_URL.EARLY_RENEWAL_OFFER, SS_URL_ORIGIN.EA_RENEWAL_OFFER_NOTIFICATION),
+                () => SSApp.AppState.WebsiteLinks.LoginToWebsite(SS_URL.PRE_RENEWAL, SS_URL_ORIGIN.WIN_GUIV2_TRAY_NOTIFICATION_EARLY_RENEWAL),
                 closeButtonText: L._i("No, thanks."),
                 timeoutMs: null);
         }
@@ -574,11 +575,11 @@ namespace GUI.Win.Notifications
                 "anonymousAccountError",
                 title,
                 notificationBody,
-                NotificationType.AccountIssues,
+                NotificationType.Error,
                 L._i("Assign a valid email address"),
                 () => SSApp.AppState.WebsiteLinks.LoginToWebsite(
                     SS_URL.ACCOUNT,
-                    SS_URL_ORIGIN.NONE),
+                    SS_URL_ORIGIN.NOT_SPECIFIED),
                 timeoutMs: null);
         }
 
@@ -662,7 +663,7 @@ namespace GUI.Win.Notifications
             return ShowDefaultAdhocNotification(keyName,
                 title,
                 notificationBody,
-                NotificationType.AddonUpsell,
+                NotificationType.NewFeatureUpsell,
                 L._i("Try VPN"),
                 () =>
                     {
@@ -719,7 +720,7 @@ namespace GUI.Win.Notifications
             return ShowDefaultAdhocNotification(keyName,
                 title,
                 notificationBody,
-                NotificationType.AddonUpsell,
+                NotificationType.NewFeatureUpsell,
                 L._i("More about Identity Protect"),
                 () =>
                     {
@@ -772,7 +773,7 @@ namespace GUI.Win.Notifications
             return ShowDefaultAdhocNotification(keyName,
                 title,
                 notificationBody,
-                NotificationType.AddonUpsell,
+                NotificationType.NewFeatureUpsell,
                 L._i("More about Ad Blocker"),
                 () =>
                     {
@@ -822,7 +823,7 @@ namespace GUI.Win.Notifications
             return ShowDefaultAdhocNotification(keyName,
                 title,
                 notificationBody,
-                NotificationType.AddonUpsell,
+                NotificationType.NewFeatureUpsell,
                 L._i("More about Password Vault"),
                 () =>
                     {
@@ -876,9 +877,9 @@ namespace GUI.Win.Notifications
             return ShowDefaultAdhocNotification(keyName,
                 title,
                 notificationBody,
-                NotificationType.AddonExpired,
+                NotificationType.NewFeatureRenewal,
                 L._i("Buy VPN for 30% off"),
-                () => { SSApp.AppState.WebsiteLinks.LoginToWebsite(SS_URL.VPN_UPSELL, SS_URL_ORIGIN.VPN_UPSELL_EXPIRED); },
+                () => { SSApp.AppState.WebsiteLinks.LoginToWebsite(SS_URL.VPN_UPGRADE, SS_URL_ORIGIN.WIN_GUIV2_VPN_ADDON_EXPIRED_TRAY_NOTIFICATION); },
                 timeoutMs: null);
         }
 
@@ -890,9 +891,9 @@ namespace GUI.Win.Notifications
             return ShowDefaultAdhocNotification(keyName,
                 title,
                 notificationBody,
-                NotificationType.AddonExpired,
+                NotificationType.NewFeatureRenewal,
                 L._i("Get ID Protect with a 30% discount"),
-                () => { SSApp.AppState.WebsiteLinks.LoginToWebsite(SS_URL.IDENITY_UPSELL, SS_URL_ORIGIN.IDENTITY_UPSELL_EXPIRED); },
+                () => { SSApp.AppState.WebsiteLinks.LoginToWebsite(SS_URL.ID_PROTECT_UPGRADE, SS_URL_ORIGIN.WIN_GUIV2_ID_PROTECT_ADDON_EXPIRED_TRAY_NOTIFICATION); },
                 timeoutMs: null);
         }
 
@@ -904,9 +905,9 @@ namespace GUI.Win.Notifications
             return ShowDefaultAdhocNotification(keyName,
                 title,
                 notificationBody,
-                NotificationType.AddonExpired,
+                NotificationType.NewFeatureRenewal,
                 L._i("Yes, I'll buy Ad Blocker for 30% off"),
-                () => { SSApp.AppState.WebsiteLinks.LoginToWebsite(SS_URL.ADBLOCK_UPSELL, SS_URL_ORIGIN.ADBLOCK_UPSELL_EXPIRED); },
+                () => { SSApp.AppState.WebsiteLinks.LoginToWebsite(SS_URL.ADBLOCK_UPGRADE, SS_URL_ORIGIN.WIN_GUIV2_ADBLOCK_ADDON_EXPIRED_TRAY_NOTIFICATION); },
                 timeoutMs: null);
         }
 
@@ -918,9 +919,9 @@ namespace GUI.Win.Notifications
             return ShowDefaultAdhocNotification(keyName,
                 title,
                 notificationBody,
-                NotificationType.AddonExpired,
+                NotificationType.NewFeatureRenewal,
                 L._i("Get Password Vault 30% off"),
-                () => { SSApp.AppState.WebsiteLinks.LoginToWebsite(SS_URL.PWDVAULT_UPSELL, SS_URL_ORIGIN.PWDVAULT_UPSELL_EXPIRED); },
+                () => { SSApp.AppState.WebsiteLinks.LoginToWebsite(SS_URL.PWD_VAULT_UPGRADE, SS_URL_ORIGIN.WIN_GUIV2_PWD_VAULT_ADDON_EXPIRED_TRAY_NOTIFICATION); },
                 timeoutMs: null);
         }
 
@@ -941,7 +942,7 @@ namespace GUI.Win.Notifications
             if (installTime.AddMilliseconds(36 * HOUR) > DateTime.UtcNow) return false;
 
             //first junk
-            var isJunkCleanerScanning = JunkCleanerViewModel.Instance.ProgressState != ProgressState.Stopped;
+            var isJunkCleanerScanning = JunkCleanerViewModel.Instance.ProgressState != OperationControlState.Stopped;
             if (!Loadable<UIState>.Instance.JunkEncouragementShown && !isJunkCleanerScanning)
             {
                 var popupResult = ShowJunkEncouragementNotification();
@@ -955,7 +956,7 @@ namespace GUI.Win.Notifications
             //ignore 60 hours install for second encouragement pair
             if (installTime.AddMilliseconds(60 * HOUR) > DateTime.UtcNow) return false;
 
-            var isBrowserCleanerScanning = BrowsersViewModel.Instance.ProgressState != ProgressState.Stopped;
+            var isBrowserCleanerScanning = BrowsersViewModel.Instance.ProgressState != OperationControlState.Stopped;
             if (!Loadable<UIState>.Instance.BrowsersEncouragementShown && !isBrowserCleanerScanning)
             {
                 var popupResult = ShowBrowsersEncouragementNotification();
@@ -999,7 +1000,7 @@ namespace GUI.Win.Notifications
             //alternate between encouragements
             if (uiState.JunkEncouragementPaidLastShown > uiState.BrowsersEncouragementPaidLastShown)
             {
-                var isBrowserCleanerScanning = BrowsersViewModel.Instance.ProgressState != ProgressState.Stopped;
+                var isBrowserCleanerScanning = BrowsersViewModel.Instance.ProgressState != OperationControlState.Stopped;
                 if (isBrowserCleanerScanning) return false;
 
                 var popupResult = ShowBrowsersEncouragementNotification();
@@ -1009,7 +1010,7 @@ namespace GUI.Win.Notifications
                 return popupResult;
             }
 
-            var isJunkCleanerScanning = JunkCleanerViewModel.Instance.ProgressState != ProgressState.Stopped;
+            var isJunkCleanerScanning = JunkCleanerViewModel.Instance.ProgressState != OperationControlState.Stopped;
             if (isJunkCleanerScanning) return false;
 
             var popupResult2 = ShowJunkEncouragementNotification();
@@ -1026,7 +1027,7 @@ namespace GUI.Win.Notifications
             return ShowDefaultAdhocNotification(keyName,
                 title,
                 notificationBody,
-                NotificationType.OffersAndHints,
+                NotificationType.Marketing,
                 L._i("Go to Junk Cleaner"),
                 () =>
                     {
@@ -1052,7 +1053,7 @@ namespace GUI.Win.Notifications
             return ShowDefaultAdhocNotification(keyName,
                 title,
                 notificationBody,
-                NotificationType.OffersAndHints,
+                NotificationType.Marketing,
                 L._i("Go to Junk Cleaner"),
                 () =>
                     {
@@ -1210,7 +1211,7 @@ namespace GUI.Win.Notifications
                 // The id goes along as the toast's unique id.
                 return ShowNativeAdHocNotification("dist_notification", L._i(response.Result.Title),
                     L._i(response.Result.Content),
-                    buttonTranslation, NotificationType.OffersAndHints,
+                    buttonTranslation, NotificationType.Marketing,
                     response.Result.Link, notification.ToString());
             }
             catch (ApiException)
@@ -1321,7 +1322,7 @@ namespace GUI.Win.Notifications
             ShowDefaultAdhocNotification(keyName: "scheduled_malware_scan_started",
                 title: L._i("Malware Removal"),
                 text: isQuickScan ? L._i("A Quick Scan has been triggered according to schedule.") : L._i("Full Scan has been triggered according to schedule."),
-                notificationType: NotificationType.TaskFinished,
+                notificationType: NotificationType.Antivirus,
                 hasRedBanner: false,
                 clickAction: () =>
                 {
@@ -1344,7 +1345,7 @@ namespace GUI.Win.Notifications
                 text: scanMode == JDIOnDemandScanMode.FULL_SCAN
                     ? L._i("A Full Scan has been triggered according to schedule.")
                     : scanMode == JDIOnDemandScanMode.QUICK_SCAN ? L._i("A Quick Scan has been triggered according to schedule.") : L._i("Custom Scan has been triggered according to schedule."),
-                notificationType: NotificationType.TaskFinished,
+                notificationType: NotificationType.Antivirus,
                 hasRedBanner: false,
                 clickAction: () =>
                 {
@@ -1368,7 +1369,7 @@ namespace GUI.Win.Notifications
                 text: isEnabled
                     ? L._i("Real-Time Protection is scanning files for malware as they are downloaded or changed from the internet. {0} users are more protected.", () => L.args(Loadable<Config>.Instance.BrandDisplayName))
                     : L._i("Real-Time Protection is turned off. Your computer is unprotected against malware. Turn it on in {0} now.", () => L.args(Loadable<Config>.Instance.BrandDisplayName)),
-                notificationType: NotificationType.TaskFinished,
+                notificationType: NotificationType.Antivirus,
                 hasRedBanner: !isEnabled);
         }
 
@@ -1409,13 +1410,13 @@ namespace GUI.Win.Notifications
 
             if (malwareCount + puaCount + cookieCount < 1)
             {
-                ShowDefaultAdhocNotification("on_demand_scan_complete", title, text, NotificationType.TaskFinished, false, null);
+                ShowDefaultAdhocNotification("on_demand_scan_complete", title, text, NotificationType.Antivirus, false, null);
             }
             else
             {
                 // The icon is threat_cleaned.png when malware or PUA was removed, and
                 // threat_not_detected.png when only cookies were.
-                ShowDefaultAdhocNotification("on_demand_scan_complete", title, text, NotificationType.TaskFinished, buttonText,
+                ShowDefaultAdhocNotification("on_demand_scan_complete", title, text, NotificationType.Antivirus, buttonText,
                     () =>
                     {
                         MainWindowViewModel.Instance.CurrentView = MalwareScanViewModel.Instance.NavItemVm;
@@ -1443,10 +1444,10 @@ namespace GUI.Win.Notifications
             var isDisabled = false;
             switch (category)
             {
-                case ScanItemCategory.Cookie:
+                case ScanItemCategory.TRACKING_COOKIE:
                     isDisabled = !Loadable<UIState>.Instance.SplitTestInfo.ShowSmartScanProgressCookieTrayNotification;
                     break;
-                case ScanItemCategory.Threat:
+                case ScanItemCategory.MALWARE:
                 case ScanItemCategory.PUA:
                     isDisabled = !Loadable<UIState>.Instance.SplitTestInfo.ShowSmartScanProgressMalwareTrayNotification;
                     break;
@@ -1468,18 +1469,18 @@ namespace GUI.Win.Notifications
         /// </summary>
         public void ShowFirstThreatNotification(string fileName, string threatName, ScanItemCategory category)
         {
-            if (category == ScanItemCategory.Threat)
+            if (category == ScanItemCategory.MALWARE)
             {
                 _shownFirst[ScanItemCategory.PUA] = true;
-                _shownFirst[ScanItemCategory.Cookie] = true;
+                _shownFirst[ScanItemCategory.TRACKING_COOKIE] = true;
             }
             else if (category == ScanItemCategory.PUA)
             {
-                _shownFirst[ScanItemCategory.Cookie] = true;
+                _shownFirst[ScanItemCategory.TRACKING_COOKIE] = true;
             }
 
             _shownFirst[category] = true;
-            SSApp.AppState.NotificationManager.ShowNotification(new FirstThreatNotificationEventArgs(fileName, threatName, category));
+            SSApp.AppState.NotificationManager.ShowNotification(new FirstThreatNotificationEventArgs(fileName, threatName, category, null));
         }
 
         public bool ShowFreeUserRealtimeNag()
@@ -1492,11 +1493,11 @@ namespace GUI.Win.Notifications
             return ShowDefaultAdhocNotification(keyName,
                 title,
                 null,
-                DefaultNotificationForeground.ClearCross,
+                DefaultNotificationForeground.Red,
                 notificationBody,
-                NotificationType.OffersAndHints,
+                NotificationType.Marketing,
                 L._i("Activate PRO Now"),
-                () => SSApp.AppState.WebsiteLinks.LoginToWebsite(SS_URL.NAG_BUY, SS_URL_ORIGIN.FREE_USER_SECOND_POPUP),
+                () => SSApp.AppState.WebsiteLinks.LoginToWebsite(SS_URL.UPGRADE, SS_URL_ORIGIN.WIN_GUIV2_TRAY_NOTIFICATION_FREE_EDITION_REALTIME_NAG_POST_SMART_SCAN),
                 "threat_not_remediated.png",
                 closeButtonText,
                 null,
@@ -1520,12 +1521,12 @@ namespace GUI.Win.Notifications
         public void VpnConnected(ITranslatable connectedMessage)
         {
             _lastNotificationState = ConnectionState.Connected;
-            ShowDefaultAdhocNotification("vpn_connected", L._i("VPN"), connectedMessage, NotificationType.VpnFlickeringNotifications, clickAction: null, timeoutMs: 8000);
+            ShowDefaultAdhocNotification("vpn_connected", L._i("VPN"), connectedMessage, NotificationType.Vpn, clickAction: null, timeoutMs: 8000);
         }
         public void VpnConnectFailure(ITranslatable failureMessage)
         {
             _lastNotificationState = ConnectionState.Disconnected;
-            ShowDefaultAdhocNotification("vpn_connection_failure", L._i("VPN error"), failureMessage, NotificationType.VpnFlickeringNotifications, true, 20000, null);
+            ShowDefaultAdhocNotification("vpn_connection_failure", L._i("VPN error"), failureMessage, NotificationType.Vpn, true, 20000, null);
         }
         /// <summary>
         /// This also suppresses a second disconnect in a row.
@@ -1537,7 +1538,7 @@ namespace GUI.Win.Notifications
                 return;
 
             _lastNotificationState = ConnectionState.Disconnected;
-            ShowDefaultAdhocNotification("vpn_disconnected", L._i("VPN error"), disconnectedMessage, NotificationType.VpnFlickeringNotifications, true, 8000, null);
+            ShowDefaultAdhocNotification("vpn_disconnected", L._i("VPN error"), disconnectedMessage, NotificationType.Vpn, true, 8000, null);
         }
 
         /// <summary>
@@ -1555,7 +1556,7 @@ namespace GUI.Win.Notifications
             var message = discardChangesToLock ? L._i("The Vault will lock when you get back into {0}. Don't forget to save your changes now!", () => L.args(Loadable<Config>.Instance.BrandDisplayName)) : L._i("The Vault will lock when you get back into {0}.", () => L.args(Loadable<Config>.Instance.BrandDisplayName));
 
             // discardChangesToLock also turns on the red banner.
-            ShowDefaultAdhocNotification("vault_locked", title, message, NotificationType.PasswordManager, discardChangesToLock, clickAction: null);
+            ShowDefaultAdhocNotification("vault_locked", title, message, NotificationType.PwdVault, discardChangesToLock, clickAction: null);
         }
 
         public void ShowGeneratedTroubleshootingData(string fileName)
@@ -1563,12 +1564,12 @@ namespace GUI.Win.Notifications
             ShowDefaultAdhocNotification("diagnostics_report_successfully_generated",
                 L._i("Diagnostics Report"),
                 L._i("Diagnostics Report successfully generated{0}If you receive or send an email to/from our Support Center, the Diagnostics Report will be automatically attached.", () => L.args(fileName)),
-                NotificationType.ProductMessage);
+                NotificationType.Info);
         }
 
         public void FailedToGenerateTroubleshootingData()
         {
-            ShowDefaultAdhocNotification("diagnostics_report_error", L._i("Diagnostics Report"), L._i("Error occured while generating Diagnostics Report."), NotificationType.ProductMessage, true);
+            ShowDefaultAdhocNotification("diagnostics_report_error", L._i("Diagnostics Report"), L._i("Error occured while generating Diagnostics Report."), NotificationType.Info, true);
         }
 
         public void ShowDecompressedFiles(string logDir)
@@ -1576,14 +1577,14 @@ namespace GUI.Win.Notifications
             ShowDefaultAdhocNotification("decompression_finished",
                                 L._i("Decompress Log Files"),
                                 L._i("Log Files decompression finished successfully. You can find them at {0}", () => L.args(logDir)),
-                                NotificationType.ProductMessage);
+                                NotificationType.Info);
         }
 
         public void FailedDecompressedFiles()
         {
             ShowDefaultAdhocNotification("decompression_error",
                 L._i("Decompress Log Files"),
-                L._i("Error occured while decompressing logs."), NotificationType.ProductMessage, true);
+                L._i("Error occured while decompressing logs."), NotificationType.Info, true);
         }
 
         public void ShowSuccessfulAutoUpdate()
@@ -1591,7 +1592,7 @@ namespace GUI.Win.Notifications
             ShowDefaultAdhocNotification("autoupdate_finished",
                                 L._i("Product automatically updated"),
                                 L._i("{0} successfully upgraded to v{1}", () => L.args(Loadable<Config>.Instance.BrandDisplayName, Engine.Win.SSApp.VERSION_STRING)),
-                                NotificationType.ProductMessage);
+                                NotificationType.Info);
             // Static flag set once the update notification has been requested, readable from other
             // code.
             ShownSuccessfullyUpdated = true;
@@ -1628,8 +1629,8 @@ namespace GUI.Win.Notifications
             var closeButtonText = nowPaid ? null : L._i("No, just activate this scan");
             Action closeButtonCallback = nowPaid ? null : (Action)(() => MainWindowViewModel.Instance.ShowSettingsPage(GeneralSettingsViewModel.Instance));
 
-            return ShowDefaultAdhocNotification(keyName, title, null, DefaultNotificationForeground.Lightbulb,
-                notificationBody, NotificationType.ProductMessage, buttonText, null, icon,
+            return ShowDefaultAdhocNotification(keyName, title, null, DefaultNotificationForeground.Yellow,
+                notificationBody, NotificationType.Info, buttonText, null, icon,
                 closeButtonText, closeButtonCallback, null);
         }
 
@@ -1646,7 +1647,7 @@ namespace GUI.Win.Notifications
                 ShowDefaultAdhocNotification(keyName: "smart_scan_with_threats",
                     title: L._i("Scan complete"),
                     text: L._i("Threats have been detected on your computer! Act now before your computer, your identity and your money is in danger.", () => L.args(Loadable<Config>.Instance.BrandDisplayName)),
-                    notificationType: NotificationType.TaskFinished,
+                    notificationType: NotificationType.Antivirus,
                     buttonText: L._i("View threats"),
                     buttonAction: () =>
                         {
@@ -1668,7 +1669,7 @@ namespace GUI.Win.Notifications
                 ShowDefaultAdhocNotification("smart_scan_no_threats",
                     L._i("No threats detected"),
                     L._i("{0} didnÔÇÖt detect malware or other threats. Your computer is clean!", () => L.args(Loadable<Config>.Instance.BrandDisplayName)),
-                    NotificationType.TaskFinished,
+                    NotificationType.Antivirus,
                     L._i("View results"),
                     () =>
                         {
@@ -1708,7 +1709,7 @@ namespace GUI.Win.Notifications
             ShowDefaultAdhocNotification(keyName,
                 title,
                 notificationBody,
-                NotificationType.OffersAndHints,
+                NotificationType.Marketing,
                 L._i("Turn on VPN"),
                 () =>
                     {
@@ -1749,7 +1750,7 @@ namespace GUI.Win.Notifications
             return ShowDefaultAdhocNotification(keyName,
                 title,
                 notificationBody,
-                NotificationType.OffersAndHints,
+                NotificationType.Marketing,
                 L._i("Run Data Breach Check"),
                 () =>
                 {

@@ -15,6 +15,7 @@ using Utilizr.Logging;
 using Utilzr.WPF.Util;
 using CyleRia;
 using CyleRia.User;
+using User = CyleRia.User;
 using Engine.Win.ipc;
 using Engine.Win.ipc.SSApp;
 using Utilizr.IPC;
@@ -101,7 +102,7 @@ namespace GUI.Win.Util
 			try
 			{
 				// ensure ssapp logs are flushed out
-				IpcClients.Invoke<ISSAppService>((svc) => svc.Wrapper().FlushLogs());
+				IpcClients.EndInvoke(IpcClients.Invoke<ISSAppService>((svc) => svc.Wrapper().FlushLogs()));
 				LogC.Flush();
 			}
 			catch (Exception )

@@ -14,6 +14,16 @@ namespace GUI.Win.Util
         public static EventWaitHandle WebShieldWhitelist { get; } = new EventWaitHandle(false, EventResetMode.AutoReset, "Security.WebShieldWhitelist");
 
         /// <summary>
+        /// Brings the main window up.
+        /// </summary>
+        public static EventWaitHandle ShowApp { get; } = new EventWaitHandle(false, EventResetMode.AutoReset, "Security.ShowApp");
+
+        /// <summary>
+        /// Shows the offer of the evaluation trial.
+        /// </summary>
+        public static EventWaitHandle StartTrial { get; } = new EventWaitHandle(false, EventResetMode.AutoReset, "Security.StartTrial");
+
+        /// <summary>
         /// Waits for the handle; a mutex left by a process that ended without releasing it counts as
         /// signalled.
         /// </summary>

@@ -7,10 +7,14 @@ using System.Windows.Input;
 using CyleRia;
 using Engine.Win;
 using GetText;
+using GUI.Win.Model;
 using GUI.Win.Notifications.LightBox.Account;
 using GUI.Win.Notifications.LightBox.Marketing;
 using GUI.Win.ViewModel.Settings;
 using SharedDesktop.Website;
+using SharedDesktop.UI;
+using Utilizr;
+using Utilizr.Conversion;
 using Utilzr.WPF;
 using Utilzr.WPF.Model;
 
@@ -69,6 +73,11 @@ namespace GUI.Win.ViewModel
             CloseLightBoxCommand = new RelayCommand(_ => CloseLightBox());
             NavigationItems.Add(DuplicatesViewModel.Instance.NavItemVm);
             NavigationItems.Add(PasswordVaultViewModel.Instance.NavGroupVm.NavItemVm);
+            NavigationItems.Add(MalwareScanViewModel.Instance.NavItemVm);
+            NavigationItems.Add(JunkCleanerViewModel.Instance.NavItemVm);
+            NavigationItems.Add(DataBreachViewModel.Instance.NavItemVm);
+            NavigationItems.Add(IdentityViewModel.Instance.NavItemVm);
+            NavigationItems.Add(AdBlockViewModel.Instance.NavItemVm);
             NavigationItems.Add(SettingsViewModel.Instance.NavItemVm);
 
             // The login lightbox stays until the login completes, and comes back on a logout.
@@ -260,6 +269,52 @@ namespace GUI.Win.ViewModel
                         CloseLightBox();
                     });
                 CurrentLightBox = new LightBoxInfo(nag);
+            });
+        }
+
+        /// <summary>
+        /// Shows the main window, restored and in front. Safe to call from any thread.
+        /// </summary>
+        public static void OpenMainWindowAndBringIntoFocus()
+        {
+            Application.Current.Dispatcher.SafeInvoke(() =>
+            {
+                var window = Application.Current.MainWindow;
+                if (window == null)
+                    return;
+                window.Show();
+                if (window.WindowState == WindowState.Minimized)
+                    window.WindowState = WindowState.Normal;
+                window.Activate();
+            });
+        }
+
+        /// <summary>
+        /// Shows what the app offers beyond the free scan in a lightbox, and records when it was
+        /// shown. Safe to call from any thread.
+        /// </summary>
+        public void ShowWhatsNewLightbox()
+        {
+            Loadable<UIState>.Instance.WhatsNewLightboxShownUtc = DateTime.UtcNow.ToUnixTimestamp();
+            Loadable<UIState>.SaveInstance();
+
+            Application.Current.Dispatcher.SafeInvoke(() =>
+            {
+                var items = new[]
+                {
+                    new WhatsNewItem(null, L._i("VPN"), L._i("Stay private on any network with the integrated VPN.")),
+                    new WhatsNewItem(null, L._i("Ad Blocker"), L._i("Block ads, load pages faster and save data.")),
+                    new WhatsNewItem(null, L._i("Password Vault"), L._i("Keep your logins safe and at hand on every device.")),
+                    new WhatsNewItem(null, L._i("Data Breach Check"), L._i("Find out whether your personal data was leaked online."))
+                };
+                var panel = new StackPanel { MaxWidth = 420 };
+                panel.Children.Add(new TextBlock { Text = L._("What's new"), FontSize = 20, Margin = new Thickness(0, 0, 0, 8) });
+                foreach (var item in items)
+                {
+                    panel.Children.Add(new TextBlock { Text = item.Title.Translation, FontWeight = FontWeights.Bold });
+                    panel.Children.Add(new TextBlock { Text = item.Message.Translation, TextWrapping = TextWrapping.Wrap, Margin = new Thickness(0, 0, 0, 8) });
+                }
+                CurrentLightBox = new LightBoxInfo(panel);
             });
         }
     }

@@ -47,7 +47,7 @@ namespace GUI.Win.Notifications.Args
             // No timeout is set, so together with RequiresClosure the notice stays until the user
             // closes it.
             TimeoutMs = null;
-            NotificationType = NotificationType.RequiresClosure;
+            NotificationType = NotificationType.Warning;
         }
         
         /// <summary>
@@ -141,7 +141,7 @@ namespace GUI.Win.Notifications.Args
             ExpiredMode = mode;
             // Only a lapsed paid subscription gets its own notification type; both trial modes are
             // treated like any other notice that must be closed.
-            NotificationType = (mode == Mode.ExpiredPaid) ? NotificationType.SubscriptionExpired : NotificationType.RequiresClosure;
+            NotificationType = (mode == Mode.ExpiredPaid) ? NotificationType.Renwals : NotificationType.Warning;
             TimeoutMs = null;
         }
     }
@@ -159,13 +159,13 @@ namespace GUI.Win.Notifications.Args
 
         public FirstThreatNotificationEventArgs(string filePath, string threatType, ScanItemCategory category, int? timeoutMs) : base(aqd.Ns() + category.ToString().ToLowerInvariant())
         {
-            NotificationType = NotificationType.RequiresClosure;
+            NotificationType = NotificationType.Warning;
             TimeoutMs = timeoutMs;
             FilePath = filePath;
             ThreatType = threatType;
             Category = category;
             // Only Threat and Riskware count as malware; any other category gives false.
-            IsMalware = category == ScanItemCategory.Threat || category == ScanItemCategory.Riskware;
+            IsMalware = category == ScanItemCategory.MALWARE || category == ScanItemCategory.PUA;
         }
     }
 }
