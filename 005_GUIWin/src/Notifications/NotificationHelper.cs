@@ -28,6 +28,7 @@ using CyleRia.Api.Requests;
 using CyleRia.User;
 using Utilizr;
 using Utilizr.Async;
+using Action = System.Action;
 using Utilizr.Conversion;
 using Utilizr.Info;
 using Utilizr.Logging;

@@ -14,7 +14,7 @@ namespace GUI.Win.ViewModel
     /// <summary>
     /// The Ad Blocker page.
     /// </summary>
-    public class AdBlockViewModel : ParentViewModel
+    public class AdBlockViewModel : ParentViewModel, INavigationProvider
     {
         private static AdBlockViewModel _instance;
         public static AdBlockViewModel Instance => _instance ?? (_instance = new AdBlockViewModel());

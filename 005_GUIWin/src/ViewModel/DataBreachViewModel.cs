@@ -9,7 +9,7 @@ namespace GUI.Win.ViewModel
     /// <summary>
     /// The Data Breach Check page.
     /// </summary>
-    public class DataBreachViewModel : ParentViewModel
+    public class DataBreachViewModel : ParentViewModel, INavigationProvider
     {
         private static DataBreachViewModel _instance;
         public static DataBreachViewModel Instance => _instance ?? (_instance = new DataBreachViewModel());

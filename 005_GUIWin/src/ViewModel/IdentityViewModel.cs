@@ -9,7 +9,7 @@ namespace GUI.Win.ViewModel
     /// <summary>
     /// The Identity Protect page.
     /// </summary>
-    public class IdentityViewModel : ParentViewModel
+    public class IdentityViewModel : ParentViewModel, INavigationProvider
     {
         private static IdentityViewModel _instance;
         public static IdentityViewModel Instance => _instance ?? (_instance = new IdentityViewModel());

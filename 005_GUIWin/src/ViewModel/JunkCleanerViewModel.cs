@@ -19,7 +19,7 @@ namespace GUI.Win.ViewModel
     /// The Junk Cleaner page. Its scan measures the leftover files in the user's temporary folder
     /// and records when it last ran.
     /// </summary>
-    public class JunkCleanerViewModel : ParentViewModel
+    public class JunkCleanerViewModel : ParentViewModel, INavigationProvider
     {
         private static JunkCleanerViewModel _instance;
         public static JunkCleanerViewModel Instance => _instance ?? (_instance = new JunkCleanerViewModel());
