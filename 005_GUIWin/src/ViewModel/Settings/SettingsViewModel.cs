@@ -43,7 +43,7 @@ namespace GUI.Win.ViewModel.Settings
         {
             var vault = PasswordVaultSettingsViewModel.Instance;
             var notifications = NotificationSettingsViewModel.Instance;
-            Menus = new List<ISettingsMenuViewModel> { vault, notifications, VpnSettingsViewModel.Instance };
+            Menus = new List<ISettingsMenuViewModel> { GeneralSettingsViewModel.Instance, vault, notifications, VpnSettingsViewModel.Instance };
             vault.SaveState += (s, e) => Loadable<SharedDesktop.Settings>.SaveInstanceAsync();
             notifications.SaveState += (s, e) => Loadable<SharedDesktop.Settings>.SaveInstanceAsync();
             L.LocaleChanged += (s, e) =>
