@@ -86,7 +86,7 @@ namespace Servers
             return new JsonObject
             {
                 ["name"] = "Free", ["type"] = "free", ["expires"] = 0, ["evaluation_length"] = 0,
-                ["free_scan_grace_period_hours"] = 24, ["evaluation_grace_period_hours"] = 0,
+                ["free_scan_grace_period_hours"] = 0, ["evaluation_grace_period_hours"] = 0,
                 ["child"] = false, ["pre_renewal_eligible"] = false, ["pre_renewal_discount"] = 0,
                 ["notification_id"] = 0, ["addons"] = new JsonObject()
             };

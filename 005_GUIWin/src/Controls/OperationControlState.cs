@@ -6,8 +6,8 @@ namespace GUI.Win.Controls
     /// </summary>
     public enum OperationControlState
     {
+        Stopped,
         Started,
-        Paused,
-        Stopped
+        Paused
     }
 }

@@ -131,6 +131,7 @@ namespace Security.Tests.Account
             Assert.True(SSApp.AppState.IsLoggedIn);
             Assert.Equal(1, updated);
             Assert.True(Loadable<CyleRia.User.Account>.Instance.IsFreeScanTrial);
+            Assert.True(Loadable<CyleRia.User.Account>.Instance.FreeScanGracePeriodExpired);
             Assert.False(Loadable<CyleRia.User.Account>.Instance.IsPaid);
             Assert.False(Loadable<CyleRia.User.Account>.Instance.IsEvaluationTrial);
             Assert.False(CyleRia.User.Account.Instance.HasVpnAndNotExpired);

@@ -6,8 +6,12 @@ using System.Windows.Input;
 using GetText;
 using GUI.Win.Controls;
 using GUI.Win.Model;
+using GUI.Win.Notifications;
 using GUI.Win.Util;
 using GUI.Win.View.SmartScan;
+using SharedDesktop.UI;
+using Utilizr;
+using Utilizr.Conversion;
 using Utilzr.WPF;
 using Utilzr.WPF.Model;
 using Utilzr.WPF.Util;
@@ -188,8 +192,12 @@ namespace GUI.Win.ViewModel.SmartScan
                 ResultsViewModel = results;
                 IsScanning = false;
             }
+            Loadable<UIState>.Instance.LastSmartScanCompletedUtc = DateTime.UtcNow.ToUnixTimestamp();
+            Loadable<UIState>.Instance.FreeUserRealtimeShownForCurrentSmartScan = false;
+            Loadable<UIState>.SaveInstance();
             SafeInvoker.SafeInvoke(Application.Current.Dispatcher,
                 () => NavItemVm.View = new LazyUI(() => new SmartScanResults { DataContext = results }));
+            NotificationHelper.Instance.ShowPostSmartScanNotification(false);
         }
 
         private bool IsCurrentScanner(object sender)
