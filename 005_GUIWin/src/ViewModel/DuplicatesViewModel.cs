@@ -41,6 +41,7 @@ namespace GUI.Win.ViewModel
         public ITranslatable ScanText { get; } = L._i("Scan");
         public ITranslatable AutoSelectText { get; } = L._i("Auto-select");
         public ITranslatable FilterAndSortText { get; } = L._i("Filter and sort");
+        public ITranslatable DeleteText { get; } = L._i("Delete selected");
 
         /// <summary>
         /// The folders the scan looks in, with their subfolders.
@@ -78,6 +79,7 @@ namespace GUI.Win.ViewModel
         public ICommand ScanCommand { get; }
         public ICommand ShowAutoSelectCommand { get; }
         public ICommand ShowFilterAndSortCommand { get; }
+        public ICommand DeleteCommand { get; }
 
         protected DuplicatesViewModel()
         {
@@ -100,9 +102,10 @@ namespace GUI.Win.ViewModel
             ScanCommand = new RelayCommand(Scan);
             ShowAutoSelectCommand = new RelayCommand(ShowAutoSelect);
             ShowFilterAndSortCommand = new RelayCommand(p => ShowDialog(_filterView));
+            DeleteCommand = new RelayCommand(Delete);
 
             L.LocaleChanged += (s, e) => OnPropertyChanged(nameof(Title), nameof(AddFolderText), nameof(RemoveFolderText),
-                nameof(ScanText), nameof(AutoSelectText), nameof(FilterAndSortText));
+                nameof(ScanText), nameof(AutoSelectText), nameof(FilterAndSortText), nameof(DeleteText));
         }
 
         private void AddFolder(object parameter = null)
@@ -127,6 +130,39 @@ namespace GUI.Win.ViewModel
             {
                 _allGroups = DuplicateFinder.Find(folders);
                 ApplySortFilter(_filterVm);
+            }, ar =>
+            {
+                try
+                {
+                    AsyncHelper.EndExecute(ar);
+                }
+                catch (Exception ex)
+                {
+                    MainWindowViewModel.Instance.ShowErrorLightgbox(L._i("An error occurred: {0}", () => L.args(ex.Message)));
+                }
+                finally
+                {
+                    IsScanning = false;
+                }
+            });
+        }
+
+        /// <summary>
+        /// Deletes the files selected for deletion off the UI thread and shows the groups left; a
+        /// file that can't be deleted stays listed and the error lightbox names it.
+        /// </summary>
+        private void Delete(object parameter = null)
+        {
+            if (IsScanning || !_allGroups.Any(g => g.Files.Any(f => f.Selected)))
+                return;
+            IsScanning = true;
+            AsyncHelper.BeginExecute(() =>
+            {
+                var failed = DuplicateGroup.DeleteSelected(_allGroups);
+                ApplySortFilter(_filterVm);
+                if (failed.Count > 0)
+                    MainWindowViewModel.Instance.ShowErrorLightgbox(L._i("Couldn't delete {0}",
+                        () => L.args(string.Join(", ", failed.Select(f => f.Path)))));
             }, ar =>
             {
                 try

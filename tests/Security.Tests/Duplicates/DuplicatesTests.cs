@@ -76,6 +76,23 @@ namespace Security.Tests.Duplicates
         }
 
         [Fact]
+        public void Delete_removes_the_selected_copies_and_drops_groups_left_with_one_file()
+        {
+            var groups = DuplicateFinder.Find(new[] { _root });
+            DuplicateSelection.SelectAllBut(groups, new[] { DuplicateFileKind.Photo }, DuplicateSelection.Newest);
+            var docs = groups.Single(g => g.Size == 16);
+            docs.Files.Single(f => f.Path == P("report.pdf")).Selected = true;
+
+            Assert.Empty(DuplicateGroup.DeleteSelected(groups));
+
+            Assert.False(File.Exists(P("a.jpg")));
+            Assert.True(File.Exists(P("sub/a copy.jpg")));
+            Assert.False(File.Exists(P("report.pdf")));
+            Assert.Equal(new[] { docs }, groups);
+            Assert.Equal(new[] { P("sub/deeper/report.pdf"), P("sub/report.pdf") }, docs.Files.Select(f => f.Path));
+        }
+
+        [Fact]
         public void Kinds_not_ticked_keep_their_selection()
         {
             var groups = DuplicateFinder.Find(new[] { _root });
