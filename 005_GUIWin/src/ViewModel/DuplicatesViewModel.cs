@@ -130,21 +130,7 @@ namespace GUI.Win.ViewModel
             {
                 _allGroups = DuplicateFinder.Find(folders);
                 ApplySortFilter(_filterVm);
-            }, ar =>
-            {
-                try
-                {
-                    AsyncHelper.EndExecute(ar);
-                }
-                catch (Exception ex)
-                {
-                    MainWindowViewModel.Instance.ShowErrorLightgbox(L._i("An error occurred: {0}", () => L.args(ex.Message)));
-                }
-                finally
-                {
-                    IsScanning = false;
-                }
-            });
+            }, EndWork);
         }
 
         /// <summary>
@@ -163,21 +149,23 @@ namespace GUI.Win.ViewModel
                 if (failed.Count > 0)
                     MainWindowViewModel.Instance.ShowErrorLightgbox(L._i("Couldn't delete {0}",
                         () => L.args(string.Join(", ", failed.Select(f => f.Path)))));
-            }, ar =>
+            }, EndWork);
+        }
+
+        private void EndWork(IAsyncResult ar)
+        {
+            try
             {
-                try
-                {
-                    AsyncHelper.EndExecute(ar);
-                }
-                catch (Exception ex)
-                {
-                    MainWindowViewModel.Instance.ShowErrorLightgbox(L._i("An error occurred: {0}", () => L.args(ex.Message)));
-                }
-                finally
-                {
-                    IsScanning = false;
-                }
-            });
+                AsyncHelper.EndExecute(ar);
+            }
+            catch (Exception ex)
+            {
+                MainWindowViewModel.Instance.ShowErrorLightgbox(L._i("An error occurred: {0}", () => L.args(ex.Message)));
+            }
+            finally
+            {
+                IsScanning = false;
+            }
         }
 
         private void ShowAutoSelect(object parameter = null)
