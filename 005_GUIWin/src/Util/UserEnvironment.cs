@@ -1,3 +1,7 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
 using System.Security.Principal;
 using CyleRia.User;
 using GUI.Win.ViewModel;
@@ -16,12 +20,29 @@ namespace GUI.Win.Util
         public static string UserSID => WindowsIdentity.GetCurrent().User?.Value;
 
         /// <summary>
-        /// Whether the app runs with administrator rights.
+        /// Whether the user has administrator rights: true when the app already runs elevated,
+        /// else Windows asks for an administrator's consent to start an elevated no-op; false when
+        /// the consent is declined or the start fails.
         /// </summary>
         public static bool PerformAdminCheck()
         {
             using (WindowsIdentity identity = WindowsIdentity.GetCurrent())
-                return new WindowsPrincipal(identity).IsInRole(WindowsBuiltInRole.Administrator);
+                if (new WindowsPrincipal(identity).IsInRole(WindowsBuiltInRole.Administrator))
+                    return true;
+            try
+            {
+                var noOp = new ProcessStartInfo(Path.Combine(Environment.SystemDirectory, "cmd.exe"), "/c exit")
+                    { Verb = "runas", UseShellExecute = true, WindowStyle = ProcessWindowStyle.Hidden };
+                using (var process = Process.Start(noOp))
+                {
+                    process.WaitForExit();
+                    return process.ExitCode == 0;
+                }
+            }
+            catch (Win32Exception)
+            {
+                return false;
+            }
         }
 
         /// <summary>
