@@ -11,7 +11,7 @@ namespace GUI.Win.Converter
         {
             // The value is formatted straight into the file name. The tag must match a flag file
             // name in the same folder used for VPN country flags.
-            return ResourceHelper.GetImageSource(String.Format("pack://application:,,,/GUI.Win;component/Resources/Flags/flag_{0}.png", value));
+            return ResourceHelper.GetImageSource(String.Format("pack://application:,,,/Security;component/Resources/Flags/flag_{0}.png", value));
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

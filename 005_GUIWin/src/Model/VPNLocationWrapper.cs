@@ -60,7 +60,7 @@ namespace GUI.Win.Model
         /// <summary>
         /// Gets the uri of the flog source associated with<see cref="CountryCode"/>.
         /// </summary>
-        public string Flag => "pack://application:,,,/GUI.Win;component/Resources/Flags/flag_" + CountryCode + ".png";
+        public string Flag => "pack://application:,,,/Security;component/Resources/Flags/flag_" + CountryCode + ".png";
 
         /// <summary>
         /// Gets a string used to sort the location in an ascending order.

@@ -5,6 +5,6 @@ namespace GUI.Win.Util
     /// </summary>
     public static class LocFile
     {
-        public const string WebShieldIcon = "pack://application:,,,/GUI.Win;component/Resources/Menu/webshield.png";
+        public const string WebShieldIcon = "pack://application:,,,/Security;component/Resources/Menu/webshield.png";
     }
 }

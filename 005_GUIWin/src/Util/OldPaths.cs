@@ -5,7 +5,7 @@ namespace GUI.Win.Util
     /// </summary>
     public static class OldPaths
     {
-        public const string IconWebShieldOn = "pack://application:,,,/GUI.Win;component/Resources/WebShield/webshield_on.png";
-        public const string IconWebShieldOff = "pack://application:,,,/GUI.Win;component/Resources/WebShield/webshield_off.png";
+        public const string IconWebShieldOn = "pack://application:,,,/Security;component/Resources/WebShield/webshield_on.png";
+        public const string IconWebShieldOff = "pack://application:,,,/Security;component/Resources/WebShield/webshield_off.png";
     }
 }

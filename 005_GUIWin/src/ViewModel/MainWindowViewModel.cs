@@ -128,7 +128,7 @@ namespace GUI.Win.ViewModel
         {
             Application.Current.Dispatcher.SafeInvoke(() =>
             {
-                var icon = $"pack://application:,,,/GUI.Win;component/Resources/Addons/{addonKey}.png";
+                var icon = $"pack://application:,,,/Security;component/Resources/Addons/{addonKey}.png";
                 var addonExpired = new AddonExpired(title, subtitle, text, icon, () =>
                 {
                     SSApp.AppState.WebsiteLinks.LoginToWebsite(url, origin, SS_URL_ACTION.renewal);
@@ -190,7 +190,7 @@ namespace GUI.Win.ViewModel
         {
             Application.Current.Dispatcher.SafeInvoke(() =>
             {
-                var icon = $"pack://application:,,,/GUI.Win;component/Resources/Addons/{addonKey}.png";
+                var icon = $"pack://application:,,,/Security;component/Resources/Addons/{addonKey}.png";
                 var upgrade = new PremiumFeatureUpgrade(title, text, icon, !isChildAccount, () =>
                 {
                     SSApp.AppState.WebsiteLinks.LoginToWebsite(url, origin);

@@ -375,6 +375,7 @@ namespace GUI.Win.ViewModel
             else
             {
                 SetupComplete = true;
+                PwdManager.SetAutoLock(Loadable<SharedDesktop.Settings>.Instance.PwdVaultAutoLockMilliseconds);
                 PasswordVaultVm.UpdateViews();
                 PasswordVaultVm.CloseCurrentLightBox();
             }

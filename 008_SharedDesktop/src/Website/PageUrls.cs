@@ -8,5 +8,7 @@ namespace SharedDesktop.Website
     {
         public const string VPN_UPSELL_WINDOWS = nameof(VPN_UPSELL_WINDOWS);
         public const string VPN_UPSELL_EXPIRED_WINDOWS = nameof(VPN_UPSELL_EXPIRED_WINDOWS);
+        public const string PWD_VAULT_UPSELL_WINDOWS = nameof(PWD_VAULT_UPSELL_WINDOWS);
+        public const string PWD_VAULT_UPSELL_EXPIRED_WINDOWS = nameof(PWD_VAULT_UPSELL_EXPIRED_WINDOWS);
     }
 }

@@ -6,5 +6,6 @@ namespace CyleRia.User
 	public static class PlanCodes
 	{
 		public const string Vpn = "vpn";
+		public const string PwdVault = "pwdvault";
 	}
 }
