@@ -8,6 +8,7 @@ using GUI.Win.View.PasswordManager;
 using PWM;
 using SharedDesktop.UI;
 using SharedDesktop.Website;
+using Utilizr.Conversion;
 using Utilzr.WPF;
 using Utilzr.WPF.Model;
 using Utilzr.WPF.Util;
@@ -88,6 +89,14 @@ namespace GUI.Win.ViewModel
         public bool HasAddonExpired => Account.Instance.PwdVaultUpsellExpired;
         public bool HasOrderedAddonWithin24Hours => UIState.Instance.PwdVaultAddonOrderedWithinLast24Hours;
         public string AddonPlanCode => PlanCodes.PwdVault;
+        public SS_URL AddonUpgradeUrl => SS_URL.PWD_VAULT_UPGRADE;
+        public SS_URL_ORIGIN InAppPurchaseTrackingBought => SS_URL_ORIGIN.WIN_GUIV2_PWD_VAULT_ADDON_INAPP_PURCHASE_BOUGHT;
+
+        public void SetAddonOrderedTimestamp()
+        {
+            UIState.Instance.PwdVaultAddonOrderPlacedUtc = DateTime.UtcNow.ToUnixTimestamp();
+            UIState.SaveInstanceAsync();
+        }
 
         public void ShowInAppUpgradeLightBox(Addon addon, Action closedCallback)
         {

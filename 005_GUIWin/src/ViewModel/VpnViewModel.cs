@@ -763,6 +763,8 @@ namespace GUI.Win.ViewModel
 
         public string AddonPlanCode => PlanCodes.Vpn;
 
+        public SS_URL AddonUpgradeUrl => SS_URL.VPN_UPGRADE;
+
         public bool HasOrderedAddonWithin24Hours => UIState.Instance.VpnAddonOrderedWithinLast24Hours;
 
         public void ShowFreeUserPaywallLightBox(Action closedCallback)
