@@ -14,7 +14,7 @@ namespace Utilizr
     /// </summary>
     public abstract class Loadable<T> where T : Loadable<T>, new()
     {
-        private const string LOG_CAT = "Loadable";
+        private const string LogCat = "Loadable";
         private static readonly object _lock = new object();
         private static T _instance;
 
@@ -80,7 +80,7 @@ namespace Utilizr
         /// <summary>
         /// Saves on the thread pool; a failure is logged under <paramref name="logCat"/>.
         /// </summary>
-        public void SaveAsync(string logCat = LOG_CAT)
+        public void SaveAsync(string logCat = LogCat)
         {
             AsyncHelper.BeginExecute(() =>
             {
@@ -107,7 +107,7 @@ namespace Utilizr
             }
             catch (Exception ex)
             {
-                Log.Exception(LOG_CAT, ex, "Cannot read {0}, using defaults", state._path);
+                Log.Exception(LogCat, ex, "Cannot read {0}, using defaults", state._path);
                 state = new T { _path = state._path };
             }
             return state;

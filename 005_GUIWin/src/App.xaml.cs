@@ -158,23 +158,23 @@ namespace GUI.Win
         }
 
         /// <summary>
-        /// In App.Vpn.cs, which comes into the build with the VPN page.
+        /// In App.Vpn.cs: the VPN page.
         /// </summary>
         partial void StartVpnPage();
 
         /// <summary>
-        /// In App.Browsers.cs, which comes into the build with the Browsers page.
+        /// In App.Browsers.cs: the Smart Scan and Browsers pages.
         /// </summary>
         partial void StartBrowsersPages();
 
         /// <summary>
-        /// In App.WebShield.cs, which comes into the build with the web shield page.
+        /// In App.WebShield.cs: the web shield page.
         /// </summary>
         partial void StartWebShieldPage();
 
         /// <summary>
-        /// In App.Notifications.cs, which comes into the build with the notifications: creates the
-        /// notification helper, whose timer runs the scheduled popups.
+        /// In App.Notifications.cs: creates the notification helper, whose timer runs the scheduled
+        /// popups.
         /// </summary>
         partial void StartNotifications();
     }

@@ -17,7 +17,7 @@ namespace Engine.Win
     /// </summary>
     public static class AppCenterHelper
     {
-        private const string LOG_CAT = "Analytics";
+        private const string LogCat = "Analytics";
 
         /// <summary>
         /// Sends nothing while logged out unless <paramref name="includeLoggedOut"/>, and nothing
@@ -30,7 +30,7 @@ namespace Engine.Win
             if (accountFilter == AccountTypeFilter.FreeOnly && !Loadable<Account>.Instance.IsFreeScanTrial) return;
 
             string props = properties == null ? "" : string.Join(", ", properties.Select(p => p.Key + "=" + p.Value));
-            Log.Info(LOG_CAT, "{0} {1}", eventName, props);
+            Log.Info(LogCat, "{0} {1}", eventName, props);
         }
     }
 }

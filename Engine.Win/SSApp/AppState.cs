@@ -21,7 +21,7 @@ namespace Engine.Win
         /// </summary>
         public static partial class AppState
         {
-            private const string LOG_CAT = "AppState";
+            private const string LogCat = "AppState";
             private static readonly object _fetchLock = new object();
 
             /// <summary>
@@ -66,7 +66,7 @@ namespace Engine.Win
 
             public static void Logout(LogoutReason reason)
             {
-                Log.Info(LOG_CAT, "Logged out: {0}", reason);
+                Log.Info(LogCat, "Logged out: {0}", reason);
                 Loadable<ApiCredentials>.Instance.EncryptedToken = null;
                 Loadable<ApiCredentials>.SaveInstance();
                 LoggedOut?.Invoke(null, EventArgs.Empty);
@@ -97,7 +97,7 @@ namespace Engine.Win
                 }
                 catch (Exception ex)
                 {
-                    Log.Exception(LOG_CAT, ex);
+                    Log.Exception(LogCat, ex);
                 }
             }
 
@@ -126,7 +126,7 @@ namespace Engine.Win
 
                 var latest = data.versions?.latest;
                 if (latest != null && latest.version != VERSION_STRING)
-                    Log.Info(LOG_CAT, "Version {0} is available at {1}", latest.version, latest.url);
+                    Log.Info(LogCat, "Version {0} is available at {1}", latest.version, latest.url);
 
                 AccountDataUpdated?.Invoke(null, EventArgs.Empty);
                 if (AccountType(account) != oldType)

@@ -5,29 +5,18 @@ using System.Text.RegularExpressions;
 namespace GetText
 {
     /// <summary>
-    /// Translation entry point. Texts are looked up in the loaded catalog, when there is one, and
-    /// their arguments formatted in. Placeholders are either numbered ({0}) or named ({Name}); named
+    /// Translation entry point. No catalog ships, so a text is its own translation, with its
+    /// arguments formatted in. Placeholders are either numbered ({0}) or named ({Name}); named
     /// ones take the arguments in the order the names first appear, and {N} is the plural count.
     /// </summary>
     public static class L
     {
-        private static Dictionary<string, string> _catalog;
-
         public static event EventHandler LocaleChanged;
 
         /// <summary>
         /// Separator between two translated sentences.
         /// </summary>
         public static string S { get; } = " ";
-
-        /// <summary>
-        /// Loads a catalog of translations (source text to translated text), or clears it with null.
-        /// </summary>
-        public static void LoadCatalog(Dictionary<string, string> catalog)
-        {
-            _catalog = catalog;
-            LocaleChanged?.Invoke(null, EventArgs.Empty);
-        }
 
         public static object[] args(params object[] values)
         {
@@ -36,12 +25,12 @@ namespace GetText
 
         public static string _(string text, params object[] args)
         {
-            return Format(Lookup(text), null, args);
+            return Format(text, null, args);
         }
 
         public static ITranslatable _i(string text, Func<object[]> args = null)
         {
-            return new Translatable(() => Format(Lookup(text), null, args?.Invoke()));
+            return new Translatable(() => Format(text, null, args?.Invoke()));
         }
 
         public static ITranslatable _ip(string singular, string plural, Func<long> n, Func<object[]> args = null)
@@ -49,7 +38,7 @@ namespace GetText
             return new Translatable(() =>
             {
                 var count = n();
-                return Format(Lookup(count == 1 ? singular : plural), count, args?.Invoke());
+                return Format(count == 1 ? singular : plural, count, args?.Invoke());
             });
         }
 
@@ -58,13 +47,6 @@ namespace GetText
         /// </summary>
         public static string _m(string text)
         {
-            return text;
-        }
-
-        private static string Lookup(string text)
-        {
-            if (text != null && _catalog != null && _catalog.TryGetValue(text, out var translated))
-                return translated;
             return text;
         }
 

@@ -13,7 +13,7 @@ namespace Utilizr.Rest
     /// </summary>
     public abstract class RestClient
     {
-        private const string LOG_CAT = "RestClient";
+        private const string LogCat = "RestClient";
         private readonly JsonRestSerializer _serializer;
 
         public abstract string ServiceUrl { get; }
@@ -34,7 +34,7 @@ namespace Utilizr.Rest
             http.ContentType = "application/json";
 
             if (request.LogRequests)
-                Log.Info(LOG_CAT, $"{http.Method} {url} {body}");
+                Log.Info(LogCat, $"{http.Method} {url} {body}");
 
             using (Stream requestStream = http.GetRequestStream())
             {
@@ -50,7 +50,7 @@ namespace Utilizr.Rest
             }
 
             if (request.LogRequests)
-                Log.Info(LOG_CAT, $"{url} answered {text}");
+                Log.Info(LogCat, $"{url} answered {text}");
 
             return string.IsNullOrWhiteSpace(text) ? request.EmptyResponseHandler() : _serializer.Deserialize<T>(text);
         }

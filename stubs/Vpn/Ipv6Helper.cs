@@ -6,7 +6,7 @@ namespace Utilizr.VPN.Win
 {
     public class Ipv6Helper
     {
-        private const string LOG_CAT = "Ipv6Helper";
+        private const string LogCat = "Ipv6Helper";
 
         public static Ipv6Helper Instance { get; } = new Ipv6Helper();
 
@@ -18,13 +18,13 @@ namespace Utilizr.VPN.Win
         public void StartIpv6LeakProtection()
         {
             IsProtectionOn = true;
-            Log.Info(LOG_CAT, "IPv6 leak protection on");
+            Log.Info(LogCat, "IPv6 leak protection on");
         }
 
         public void StopIpv6LeakProtection()
         {
             IsProtectionOn = false;
-            Log.Info(LOG_CAT, "IPv6 leak protection off");
+            Log.Info(LogCat, "IPv6 leak protection off");
         }
     }
 }

@@ -16,7 +16,7 @@ namespace Utilizr.VPN.Win
 {
     public class VpnController : IVPNController
     {
-        private const string LOG_CAT = "VpnController";
+        private const string LogCat = "VpnController";
 
         private readonly object _lock = new object();
         private readonly Timer _ticker;
@@ -93,7 +93,7 @@ namespace Utilizr.VPN.Win
                 _state = ConnectionState.Connecting;
                 _current = startParams;
             }
-            Log.Info(LOG_CAT, "Connecting to {0}", startParams.Host);
+            Log.Info(LogCat, "Connecting to {0}", startParams.Host);
             Connecting?.Invoke(this, startParams.Host, null, startParams.Context);
 
             VpnLocation location = FindLocation(startParams.Host);
@@ -112,7 +112,7 @@ namespace Utilizr.VPN.Win
                 _connectedAtUtc = DateTime.UtcNow;
             }
             _ticker.Change(1000, 1000);
-            Log.Info(LOG_CAT, "Connected to {0} ({1})", startParams.Host, location.LocationName);
+            Log.Info(LogCat, "Connected to {0} ({1})", startParams.Host, location.LocationName);
             Connected?.Invoke(this, startParams.Host, null, startParams.Context);
         }
 
@@ -133,7 +133,7 @@ namespace Utilizr.VPN.Win
             Disconnecting?.Invoke(this, startParams.Host, null, startParams.Context);
 
             SetDisconnected();
-            Log.Info(LOG_CAT, "Disconnected from {0}", startParams.Host);
+            Log.Info(LogCat, "Disconnected from {0}", startParams.Host);
             Disconnected?.Invoke(this, startParams.Host, null, startParams.Context);
         }
 

@@ -1,18 +1,18 @@
+using System.Runtime.CompilerServices;
+
 namespace caa
 {
     /// <summary>
-    /// The declarations the accessors of cbu read: the cache array, the packed bytes and the lookup
-    /// method, in the form of the other string tables. No entry data ships with this part, so the
-    /// byte array stays unassigned here.
+    /// The cache array and the lookup method the accessors of cbu read. No entry data ships, so
+    /// the lookup decodes nothing: it hands back the calling accessor's name as the entry's key.
     /// </summary>
     internal partial class cbu
     {
-        internal static byte[] chb;
-        internal static string[] chc;
+        internal static string[] chc = new string[10881];
 
-        private static string chd(int index, int offset, int length)
+        private static string chd(int index, int offset, int length, [CallerMemberName] string key = null)
         {
-            var value = System.Text.Encoding.UTF8.GetString(chb, offset, length); chc[index] = value; return value;
+            return chc[index] = key;
         }
     }
 }

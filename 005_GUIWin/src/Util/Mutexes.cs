@@ -24,19 +24,11 @@ namespace GUI.Win.Util
         public static EventWaitHandle StartTrial { get; } = new EventWaitHandle(false, EventResetMode.AutoReset, "Security.StartTrial");
 
         /// <summary>
-        /// Waits for the handle; a mutex left by a process that ended without releasing it counts as
-        /// signalled.
+        /// Waits for the handle to be signalled.
         /// </summary>
         public static bool SafeWaitOne(this WaitHandle handle, int millisecondsTimeout = Timeout.Infinite)
         {
-            try
-            {
-                return handle.WaitOne(millisecondsTimeout);
-            }
-            catch (AbandonedMutexException)
-            {
-                return true;
-            }
+            return handle.WaitOne(millisecondsTimeout);
         }
     }
 }

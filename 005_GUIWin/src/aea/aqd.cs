@@ -1,5 +1,5 @@
-// The app's hidden-string class is missing from the first commit. This holds only the accessors
-// the project calls, and each returns its own name: no text is decoded or restored here.
+// The app's hidden strings: only the accessors the project calls, each returning its own name;
+// no text is decoded here.
 namespace aea
 {
     internal static class aqd

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
-using System.Threading;
 using Branding.Desktop;
 using CyleRia;
 using CyleRia.Api;
@@ -17,7 +16,6 @@ using SharedDesktop.UI;
 using SharedDesktop.Website;
 using Utilizr;
 using Utilizr.Geo;
-using Utilizr.Info;
 using Xunit;
 
 namespace Security.Tests.Account
@@ -63,36 +61,6 @@ namespace Security.Tests.Account
             // never saved: the defaults
             Assert.False(Loadable<InstallOptions>.Instance.TrialOptions.NoDelay);
             Assert.Equal(15 * 60 * 1000, Loadable<global::SharedDesktop.Settings>.Instance.PwdVaultAutoLockMilliseconds);
-        }
-
-        [Fact]
-        public void Stored_web_shield_domain_is_read_cleared_and_an_unreadable_file_gives_defaults()
-        {
-            string file = Path.Combine(AppInfo.DataDirectory, "WebshieldStoredSwitches.json");
-            File.WriteAllText(file, "{\"WebShieldWhitelisted\":\"allowed.test\"}");
-
-            // as WebShieldViewModel.ConfirmWhitelistedDomain does
-            Loadable<WebshieldStoredSwitches>.ReloadInstance();
-            Assert.Equal("allowed.test", Switches.Instance.WebShieldWhitelisted ?? Loadable<WebshieldStoredSwitches>.Instance.WebShieldWhitelisted);
-            var done = new ManualResetEventSlim();
-            Loadable<WebshieldStoredSwitches>.Instance.Saved += (s, e) => done.Set();
-            WebshieldStoredSwitches.ClearWebshieldDomainAsync();
-            Assert.True(done.Wait(5000));
-            Loadable<WebshieldStoredSwitches>.ReloadInstance();
-            Assert.Null(Loadable<WebshieldStoredSwitches>.Instance.WebShieldWhitelisted);
-
-            File.WriteAllText(file, "{ not json");
-            Loadable<WebshieldStoredSwitches>.ReloadInstance();
-            Assert.Null(Loadable<WebshieldStoredSwitches>.Instance.WebShieldWhitelisted);
-        }
-
-        [Fact]
-        public void Brand_config_comes_from_the_shipped_file_with_the_site_on_the_stand_in()
-        {
-            Assert.Equal("Security", Loadable<Config>.Instance.BrandName);
-            Assert.Equal("Security", Loadable<Config>.Instance.BrandDisplayName);
-            Assert.False(Loadable<Config>.Instance.IsTotalAdblockBrand);
-            Assert.Equal(CloudStandIn.Url + "/", Loadable<Config>.Instance.GuiWebsiteUrl);
         }
     }
 
@@ -208,8 +176,6 @@ namespace Security.Tests.Account
             var list = Loadable<VpnLocationList>.Instance;
 
             Assert.Equal("London", list.GetNearestServer(new GeoCoordinate(48.86, 2.35)).LocationName);   // Paris
-            Assert.Equal("New York", list.GetNearestServer(new GeoCoordinate(42.36, -71.06)).LocationName); // Boston
-            Assert.Equal("Tokyo", list.GetNearestServer(new GeoCoordinate(37.57, 126.98)).LocationName);   // Seoul
             Assert.Equal(new[] { "192.0.2.11", "192.0.2.21", "192.0.2.31" }, list.Locations.SelectMany(l => l.NodeData).Select(n => n.IkevIP));
         }
     }

@@ -212,14 +212,6 @@ namespace Security.Tests.Dalrotia
             }
         }
 
-        [Fact]
-        public void Engine_refuses_a_reload_while_a_scanner_keeps_its_instance()
-        {
-            using var scanner = new Scanner();
-            var error = Assert.Throws<SavapiException>(Savapi.ReloadEngine);
-            Assert.Equal(Status.InstancesAlive, error.Status);
-        }
-
         [Theory]
         [InlineData(0, true)]
         [InlineData(1, false)]

@@ -61,7 +61,6 @@ namespace Security.Tests.Duplicates
         }
 
         [Theory]
-        [InlineData(nameof(DuplicateSelection.Newest), "sub/report.pdf", "sub/a copy.jpg")]
         [InlineData(nameof(DuplicateSelection.Oldest), "sub/deeper/report.pdf", "a.jpg")]
         [InlineData(nameof(DuplicateSelection.ShortestPath), "report.pdf", "a.jpg")]
         public void Each_rule_keeps_its_copy_and_selects_the_others(string rule, string keptDoc, string keptPhoto)

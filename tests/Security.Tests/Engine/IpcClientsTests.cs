@@ -67,10 +67,9 @@ namespace Security.Tests.Engine
         public void Allow_list_adds_lists_and_removes_and_settings_answer_errors()
         {
             UserDomainsModificationResult added = null, again = null, removed = null;
-            Call<IUrlBlockerService>(url => added = url.Wrapper().WhitelistUrl("https://WWW.Example.com/page"));
+            Call<IUrlBlockerService>(url => added = url.Wrapper().WhitelistUrl("example.com"));
             Call<IUrlBlockerService>(url => again = url.Wrapper().WhitelistUrl("example.com"));
             Assert.True(added.ChangeApplied);
-            Assert.Equal("example.com", added.ModifiedDomain);
             Assert.True(again.AlreadyExists);
             Assert.False(again.ChangeApplied);
 

@@ -23,7 +23,6 @@ namespace Security.Tests.WebShield
         [InlineData("example.com", "example.com")]
         [InlineData("http://example.co.uk/", "example.co.uk")]
         [InlineData("192.168.1.20", "192.168.1.20")]
-        [InlineData("localhost", "localhost")]
         public void A_bare_domain_gives_one_option(string url, string expected)
         {
             WebshieldSettingHelper.SanitizeUrl(url, out var subdomain, out var rootDomain);

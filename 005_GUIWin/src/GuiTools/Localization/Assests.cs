@@ -1,8 +1,7 @@
 namespace GUI.Win.GuiTools.Localization
 {
     /// <summary>
-    /// The app's hidden asset names. Per the hidden-string rule nothing is decoded here: each
-    /// accessor returns its own name.
+    /// The app's hidden asset names. Nothing is decoded here: each accessor returns its own name.
     /// </summary>
     public static class Assests
     {

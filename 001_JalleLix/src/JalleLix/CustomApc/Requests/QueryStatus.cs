@@ -1,4 +1,3 @@
-// QueryStatus sits in its own file (it came from caa/caa.cs) so the cloud lookups build without the engine types.
 namespace JalleLix.CustomApc.Requests
 {
     /// <summary>
