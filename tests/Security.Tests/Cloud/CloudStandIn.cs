@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
-using System.Net.Http;
+using System.Net;
+using System.Text;
+using System.Threading;
 using Utilizr.Crypto;
 
 namespace Security.Tests.Cloud
@@ -26,9 +28,15 @@ namespace Security.Tests.Cloud
             });
             string url = app.Urls.First();
             Environment.SetEnvironmentVariable("SECURITY_API_HOST", url);
-            // one answered request first, so no later request with a short timeout waits on start-up
-            using (var http = new HttpClient())
-                http.PostAsync(url + "/e3/gsb/url", new StringContent("{\"url\":\"\"}")).Result.Dispose();
+            // tests that block on calls share the thread pool with the in-process server
+            ThreadPool.SetMinThreads(32, 32);
+            // one answered request first, through the clients' own HttpWebRequest, so no later
+            // request with a short timeout waits on start-up
+            var warmUp = WebRequest.CreateHttp(url + "/e3/gsb/url");
+            warmUp.Method = "POST";
+            using (var body = warmUp.GetRequestStream())
+                body.Write(Encoding.UTF8.GetBytes("{\"url\":\"\"}"));
+            warmUp.GetResponse().Dispose();
             return url;
         });
 
