@@ -15,6 +15,7 @@ using SharedDesktop;
 using SharedDesktop.UI;
 using SharedDesktop.Website;
 using Utilizr;
+using Utilizr.Conversion;
 using Utilizr.Geo;
 using Xunit;
 
@@ -62,6 +63,16 @@ namespace Security.Tests.Account
             Assert.False(Loadable<InstallOptions>.Instance.TrialOptions.NoDelay);
             Assert.Equal(15 * 60 * 1000, Loadable<global::SharedDesktop.Settings>.Instance.PwdVaultAutoLockMilliseconds);
         }
+
+        [Fact]
+        public void An_addon_order_stays_pending_for_24_hours()
+        {
+            var state = Loadable<UIState>.Instance;
+            state.PwdVaultAddonOrderPlacedUtc = DateTime.UtcNow.AddHours(-23).ToUnixTimestamp();
+            Assert.True(state.PwdVaultAddonOrderedWithinLast24Hours);
+            state.PwdVaultAddonOrderPlacedUtc = DateTime.UtcNow.AddHours(-25).ToUnixTimestamp();
+            Assert.False(state.PwdVaultAddonOrderedWithinLast24Hours);
+        }
     }
 
     [Collection("Account")]
@@ -101,6 +112,7 @@ namespace Security.Tests.Account
             Assert.True(Loadable<CyleRia.User.Account>.Instance.IsFreeScanTrial);
             Assert.True(Loadable<CyleRia.User.Account>.Instance.FreeScanGracePeriodExpired);
             Assert.False(Loadable<CyleRia.User.Account>.Instance.IsPaid);
+            Assert.Null(AddonStatus.Instance.GetAddonWithInAppPurchaseChecks(PlanCodes.PwdVault));
             Assert.False(Loadable<CyleRia.User.Account>.Instance.IsEvaluationTrial);
             Assert.False(CyleRia.User.Account.Instance.HasVpnAndNotExpired);
             Assert.Equal(Email, Loadable<Details>.Instance.EmailAddress);
@@ -143,6 +155,9 @@ namespace Security.Tests.Account
                 Assert.False(account.IsExpiredPaidUser);
                 Assert.True(account.HasVpnAndNotExpired);
                 Assert.False(account.HasAdBlock);
+                // the in-app purchase offers a paid plan only the add-ons it lacks
+                Assert.Null(AddonStatus.Instance.GetAddonWithInAppPurchaseChecks(PlanCodes.Vpn));
+                Assert.Equal(PlanCodes.PwdVault, AddonStatus.Instance.GetAddonWithInAppPurchaseChecks(PlanCodes.PwdVault).PlanCode);
                 Assert.Equal(new[] { "type", "type", "type", "paid" }, raised);
             }
             finally
