@@ -66,6 +66,23 @@ namespace Security.Tests.Dalrotia
                 "PreScan:clean.txt", "Content:clean.txt:DATA", "Progress:clean.txt:100", "Details:clean.txt:5", "Status:clean.txt:clean",
                 "PreScan:eicar.com", "Content:eicar.com:DATA", "Progress:eicar.com:100", "Details:eicar.com:78", "Status:eicar.com:Eicar-Test-Signature",
             }, log);
+
+            // An on-access scanner borrows the instance and scans through it.
+            var instance = scanner.GetSavapiInstance();
+            using var onAccess = new Scanner(ref instance);
+            var onAccessLog = Record(onAccess);
+            Assert.Equal(Status.Success, onAccess.ScanFile(infected));
+            Assert.Equal("Status:eicar.com:Eicar-Test-Signature", onAccessLog.Last());
+        }
+
+        [Fact]
+        public void A_failing_dispose_releases_the_global_mutex()
+        {
+            var scanner = new Scanner();
+            scanner.Dispose();
+            Assert.Throws<SavapiException>(scanner.Dispose);
+
+            Assert.True(System.Threading.Tasks.Task.Run(() => new Scanner().Dispose()).Wait(5_000));
         }
 
         [Fact]
@@ -188,6 +205,8 @@ namespace Security.Tests.Dalrotia
             {
                 using var first = new Scanner();
                 using var second = new Scanner();
+                // Disposing another scanner leaves these two in the reload.
+                new Scanner().Dispose();
                 first.Options.SavapiSetString(Options.ArchiveScan, "0");
                 var versions = new List<int>();
                 first.OnReportScanDetails += (s, e) => versions.Add(e.EngineVersion);
@@ -244,7 +263,10 @@ namespace Security.Tests.Dalrotia
         [Fact]
         public void UpdateEngine_refuses_an_updater_not_signed_by_the_engine_maker()
         {
-            Assert.Throws<InvalidProgramException>(() => new Updater().UpdateEngine());
+            var updater = new Updater();
+            Assert.Throws<InvalidProgramException>(updater.UpdateEngine);
+            // The refusal ends the update, so the next call checks again.
+            Assert.Throws<InvalidProgramException>(updater.UpdateEngine);
         }
     }
 }

@@ -40,5 +40,14 @@ namespace Dalrotia.SavapiNET
 		/// </summary>
 		[DllImport(SavapiLibrary, CallingConvention = CallingConvention.Cdecl)]
 		internal static extern Status SAVAPI_get_string(IntPtr instance, Options option, byte[] buffer, ref uint size);
+
+		internal static readonly Guid WINTRUST_ACTION_GENERIC_VERIFY_V2 = new Guid("00AAC56B-CD44-11D0-8CC2-00C04FC295EE");
+
+		/// <summary>
+		/// Windows' Authenticode check of a signed file; answers 0 when the signature is intact and
+		/// trusted.
+		/// </summary>
+		[DllImport("wintrust.dll")]
+		internal static extern int WinVerifyTrust(IntPtr hwnd, [MarshalAs(UnmanagedType.LPStruct)] Guid actionId, ref WINTRUST_DATA data);
 	}
 }

@@ -1,3 +1,5 @@
+using System;
+
 namespace Dalrotia.SavapiNET
 {
 	/// <summary>
@@ -19,5 +21,39 @@ namespace Dalrotia.SavapiNET
 	/// </summary>
 	public struct ScannerUserData
 	{
+	}
+
+	/// <summary>
+	/// The file to check, for WinVerifyTrust.
+	/// </summary>
+	internal struct WINTRUST_FILE_INFO
+	{
+		public uint cbStruct;
+		public IntPtr pcwszFilePath;
+		public IntPtr hFile;
+		public IntPtr pgKnownSubject;
+	}
+
+	/// <summary>
+	/// What WinVerifyTrust checks and how: here a file, with no user interface.
+	/// </summary>
+	internal struct WINTRUST_DATA
+	{
+		public const uint WTD_UI_NONE = 2;
+		public const uint WTD_CHOICE_FILE = 1;
+
+		public uint cbStruct;
+		public IntPtr pPolicyCallbackData;
+		public IntPtr pSIPClientData;
+		public uint dwUIChoice;
+		public uint fdwRevocationChecks;
+		public uint dwUnionChoice;
+		public IntPtr pFile;
+		public uint dwStateAction;
+		public IntPtr hWVTStateData;
+		public IntPtr pwszURLReference;
+		public uint dwProvFlags;
+		public uint dwUIContext;
+		public IntPtr pSignatureSettings;
 	}
 }

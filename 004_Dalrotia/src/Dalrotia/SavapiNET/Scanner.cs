@@ -33,6 +33,7 @@ namespace Dalrotia.SavapiNET
 		private static Barrier scannersBarrier = null;
 		public static Mutex globalMutex;
 		private Mutex instanceMutex;
+		private EventHandler<ReloadEngineEventArgs> engineReloadHandler;
 
 		public ScannerUserData userData;
 
@@ -62,7 +63,7 @@ namespace Dalrotia.SavapiNET
 				{
 					// EngineReload is static, so every live scanner subscribes to the same
 					// delegate and each reacts to one broadcast.
-					EngineReload += (sender, args) =>
+					EngineReload += engineReloadHandler = (sender, args) =>
 					{
 						if (args.ReloadEvent == ReloadEvent.ReloadEngine)
 						{
@@ -147,8 +148,8 @@ namespace Dalrotia.SavapiNET
 			try
 			{
 				// The instance mutex keeps a scan from overlapping a reload that swaps the native
-				// handle.
-				instanceMutex.WaitOne();
+				// handle; an on-access scanner has none.
+				instanceMutex?.WaitOne();
 				// isScanning is set and read without a lock; the pool polls it only as a hint.
 				isScanning = true;
 				return NativeMethods.SAVAPI_scan(this.savapiInstance, filePath);
@@ -156,7 +157,7 @@ namespace Dalrotia.SavapiNET
 			finally
 			{
 				isScanning = false;
-				instanceMutex.ReleaseMutex();
+				instanceMutex?.ReleaseMutex();
 			}
 		}
 
@@ -481,23 +482,27 @@ namespace Dalrotia.SavapiNET
 			catch (AbandonedMutexException e)
 			{ }
 
-			UnregisterCallbacks();
+			try
+			{
+				UnregisterCallbacks();
 
-			if(!isOnAccessScanner)
-            {
-				ReleaseSavapiInstance();
+				if(!isOnAccessScanner)
+				{
+					ReleaseSavapiInstance();
 
-				scannersBarrier?.RemoveParticipant();
+					scannersBarrier?.RemoveParticipant();
 
-				// Clearing the static EngineReload removes the handlers of every scanner, not only
-				// this one.
-				EngineReload = null;
-				// The on-access path never releases the native instance, because it does not own
-				// it.
-				instanceMutex?.Close();
+					// Only this scanner's handler leaves the static EngineReload.
+					EngineReload -= engineReloadHandler;
+					// The on-access path never releases the native instance, because it does not own
+					// it.
+					instanceMutex?.Close();
+				}
 			}
-
-			globalMutex?.ReleaseMutex();
+			finally
+			{
+				globalMutex?.ReleaseMutex();
+			}
 
 			GC.SuppressFinalize(this);
 		}

@@ -164,8 +164,7 @@ namespace Dalrotia.SavapiNET
 
 			// The abort flag is reset before the wait, so the next round begins unaborted.
 			abortScan = false;
-			// The agents are cast to Scanner, so a factory returning another IScanner type fails
-			// here.
+			// Only agents holding a Scanner report whether they are scanning.
 			WaitUntilAgentsFinished();
 		}
 
@@ -248,7 +247,7 @@ namespace Dalrotia.SavapiNET
 		/// <returns>True if agents are done, false else</returns>
 		private bool AgentsFinished()
         {
-			return scanAgents.All(scanAgent => !((Scanner)scanAgent.Scanner).IsScanning());
+			return scanAgents.All(scanAgent => !(scanAgent.Scanner is Scanner scanner && scanner.IsScanning()));
         }
 
 		/// <summary>

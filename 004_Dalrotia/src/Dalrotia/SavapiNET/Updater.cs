@@ -5,7 +5,9 @@ using System.Threading;
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Runtime.InteropServices;
 using Resources;
+using Utilizr.Logging;
 
 namespace Dalrotia.SavapiNET
 {
@@ -55,9 +57,10 @@ namespace Dalrotia.SavapiNET
 
 			string defaultProgramPath = Path.Combine(Savapi.SavapiSdkBinPath, StringTable.GetCachedString20());
 
-			// The signature check fails before anything is started, and the flag then stays 1.
+			// The signature check fails before anything is started, so the flag is cleared here.
 			if (!IsDalrotiaSignedFile(defaultProgramPath))
 			{
+				Interlocked.Exchange(ref this.updateOnProgress, 0);
 				throw new InvalidProgramException(StringTable.GetCachedString21());
 			}
 
@@ -87,15 +90,29 @@ namespace Dalrotia.SavapiNET
 
 			// EnableRaisingEvents is set after the process starts, so the process may already have
 			// exited when Exited is hooked up.
+			int handled = 0;
 			updateProcess.EnableRaisingEvents = true;
 			updateProcess.Exited += (object sender, EventArgs args) =>
 			{
 				var updateProcessSender = sender as Process;
-				HandleUpddateFinished(updateProcessSender);
+				if (Interlocked.Exchange(ref handled, 1) != 0)
+				{
+					return;
+				}
+
+				try
+				{
+					HandleUpddateFinished(updateProcessSender);
+				}
+				catch (Exception exc)
+				{
+					// No caller waits on the Exited thread; UpdateFinished has already reported the exit code.
+					Log.Exception(exc);
+				}
 			};
 
-			// An early exit can cause the handler to run twice, once here and once from Exited.
-			if(updateProcess.HasExited)
+			// An early exit is seen both here and from Exited; only the first one handles it.
+			if(updateProcess.HasExited && Interlocked.Exchange(ref handled, 1) == 0)
             {
 				HandleUpddateFinished(updateProcess);
             }
@@ -116,6 +133,7 @@ namespace Dalrotia.SavapiNET
 			//An exit code of -1 is considered an update program error and it throws an exception
 			if (updateProcess.ExitCode == -1)
 			{
+				Interlocked.Exchange(ref this.updateOnProgress, 0);
 				throw new Exception(StringTable.GetCachedString25());
 			}
             else if (updateProcess.ExitCode == 0 && Savapi.EngineReloadHandling == EngineReloadHandling.ManualReload)
@@ -148,8 +166,7 @@ namespace Dalrotia.SavapiNET
 				});
 			}
 
-			// A nonzero exit code, -1 included in principle, should clear the flag, but the -1
-			// branch throws before reaching this.
+			// Any other nonzero exit code clears the flag here; -1 clears it before throwing.
 			if (updateProcess.ExitCode != 0) // Reset on errors
 			{
 				Interlocked.Exchange(ref this.updateOnProgress, 0);
@@ -177,6 +194,13 @@ namespace Dalrotia.SavapiNET
 			using (certificate)
 			using (var chain = new X509Chain())
 			{
+				// The certificate alone says nothing of the file: Windows checks that the signature
+				// covers the file as it is now.
+				if (!IsSignatureValid(filePath))
+				{
+					return false;
+				}
+
 				// The chain must allow code signing; this is the code-signing extended key usage
 				// identifier.
 				chain.ChainPolicy.ApplicationPolicy.Add(new Oid("1.3.6.1.5.5.7.3.3"));
@@ -193,9 +217,45 @@ namespace Dalrotia.SavapiNET
 					return false;
 				}
 
-				// After a successful chain build the subject must also contain the expected name
-				// text.
-				return certificate.Subject.Contains(StringTable.GetCachedString26());
+				// After a successful chain build the subject must also hold the expected name text
+				// as whole parts, so a longer foreign name that contains it is refused.
+				string subject = ", " + certificate.Subject + ",";
+				string expected = StringTable.GetCachedString26();
+				return subject.Contains(", " + expected + ",") || subject.Contains("=" + expected + ",");
+			}
+		}
+
+		/// <summary>
+		/// Verifies the file's Authenticode signature with WinVerifyTrust (Windows only)
+		/// </summary>
+		/// <param name="filePath">Path of the file to be validated</param>
+		/// <returns>True if the signature is intact and trusted, false if not</returns>
+		private static bool IsSignatureValid(string filePath)
+		{
+			IntPtr path = Marshal.StringToHGlobalUni(filePath);
+			var fileInfo = new WINTRUST_FILE_INFO { cbStruct = (uint)Marshal.SizeOf<WINTRUST_FILE_INFO>(), pcwszFilePath = path };
+			IntPtr file = Marshal.AllocHGlobal(Marshal.SizeOf<WINTRUST_FILE_INFO>());
+
+			try
+			{
+				Marshal.StructureToPtr(fileInfo, file, false);
+				var data = new WINTRUST_DATA
+				{
+					cbStruct = (uint)Marshal.SizeOf<WINTRUST_DATA>(),
+					dwUIChoice = WINTRUST_DATA.WTD_UI_NONE,
+					dwUnionChoice = WINTRUST_DATA.WTD_CHOICE_FILE,
+					pFile = file
+				};
+				return NativeMethods.WinVerifyTrust(IntPtr.Zero, NativeMethods.WINTRUST_ACTION_GENERIC_VERIFY_V2, ref data) == 0;
+			}
+			catch
+			{
+				return false;
+			}
+			finally
+			{
+				Marshal.FreeHGlobal(file);
+				Marshal.FreeHGlobal(path);
 			}
 		}
 	}
