@@ -50,9 +50,10 @@ namespace Security.Tests.First
             var dir = ExceptedEntry.AbsoluteEntry(@"C:\data\*", false);
             var perDrive = new Dictionary<string, List<ExceptedEntry>>
             {
-                ["C:"] = new List<ExceptedEntry> { dir, ExceptedEntry.AbsoluteEntry(@"C:\data\*.log", true), ExceptedEntry.AbsoluteEntry(@"C:\other.txt", true) }
+                ["C:"] = new List<ExceptedEntry> { dir, ExceptedEntry.AbsoluteEntry(@"C:\data\*.log", true), ExceptedEntry.AbsoluteEntry(@"C:\other.txt", true), ExceptedEntry.AbsoluteEntry(@"C:\data\*", false) }
             };
             builder.ReduceEntries(perDrive);
+            // Of two identical directories one stays.
             Assert.Equal(new[] { @"C:\data\*", @"C:\other.txt" }, perDrive["C:"].ConvertAll(p => p.Value));
 
             // A root of under 4 characters collapses to the bare drive ("" here, "C:" on Windows).

@@ -109,7 +109,7 @@ namespace JalleLix.CustomApc
 
 			request.PopulateResults(response);
 
-			if (StringEx.IsNotNullOrEmpty(qListItem.ResponseItem.det_name))
+			if (StringEx.IsNotNullOrEmpty(qListItem.ResponseItem?.det_name))
 			{
 				ret.MalwareFound = true;
 				ret.MalwareName = qListItem.ResponseItem.det_name;
@@ -118,14 +118,14 @@ namespace JalleLix.CustomApc
 				return ret;
 			}
 
-			if (qListItem.ResponseItem.status == QueryStatus.OK)
+			if (qListItem.ResponseItem?.status == QueryStatus.OK)
 			{
 				Logger?.Info($"File detected as clean: {filePath}. Known = {qListItem.ResponseItem.known}");
 				InsertCache(ret);
 				return ret;
 			}
 
-			if (qListItem.ResponseItem.status == QueryStatus.UPLOAD)
+			if (qListItem.ResponseItem?.status == QueryStatus.UPLOAD)
 			{
 				Logger?.Info($"Upload required for {filePath}.");
 
@@ -164,7 +164,7 @@ namespace JalleLix.CustomApc
 
 				request.PopulateResults(response);
 
-				wait = qListItem.ResponseItem.status == QueryStatus.IN_PROGRESS;
+				wait = qListItem.ResponseItem?.status == QueryStatus.IN_PROGRESS;
 
 				if (wait)
 				{
@@ -177,7 +177,7 @@ namespace JalleLix.CustomApc
 			}
 			
 
-			if (StringEx.IsNotNullOrEmpty(qListItem.ResponseItem.det_name))
+			if (StringEx.IsNotNullOrEmpty(qListItem.ResponseItem?.det_name))
 			{
 				ret.MalwareFound = true;
 				ret.MalwareName = qListItem.ResponseItem.det_name;

@@ -158,12 +158,12 @@ namespace JalleLix.RealtimeExcepted
 
                     foreach (var entry in kvp.Value)
                     {
-                        // This is a plain prefix match that ignores case. Because directories end
-                        // in "\*", only values that literally start with that text are dropped,
-                        // and two identical directory entries are both kept since only the same
-                        // instance is excluded.
-                        var exists = kvp.Value.Where(p => p.IsDirectory).Any(p => entry.Value.StartsWith(p.Value, StringComparison.OrdinalIgnoreCase)
-                                                                                && !ReferenceEquals(p, entry));
+                        // This is a plain prefix match that ignores case, on the directory without
+                        // its trailing "*", so everything under it is dropped; of two identical
+                        // entries the first one is kept.
+                        var exists = kvp.Value.Where(p => p.IsDirectory).Any(p => entry.Value.StartsWith(p.Value.TrimEnd('*'), StringComparison.OrdinalIgnoreCase)
+                                                                                && !ReferenceEquals(p, entry)
+                                                                                && !(string.Equals(p.Value, entry.Value, StringComparison.OrdinalIgnoreCase) && kvp.Value.IndexOf(p) > kvp.Value.IndexOf(entry)));
                         if(!exists)
                             tmp.Add(entry);
                     }
@@ -193,7 +193,7 @@ namespace JalleLix.RealtimeExcepted
 			var result = string.Join(Separator, paths);
 
 			// Throw if result is too big
-			if(result.Length >= MaxExceptedStringLength)
+			if(result.Length > MaxExceptedStringLength)
 				throw new InvalidOperationException(GetText.L._("Total exceptions path length may not exceed {0} characters. Length = {1}", MaxExceptedStringLength, result.Length));
 			
 			Excepted = result;
