@@ -951,7 +951,7 @@ namespace GUI.Win.Notifications
                 // on the next tick.
                 Loadable<UIState>.Instance.JunkEncouragementShown = popupResult;
                 Loadable<UIState>.SaveInstance();
-                return true;
+                return popupResult;
             }
 
             //ignore 60 hours install for second encouragement pair

@@ -642,6 +642,8 @@ namespace GUI.Win.ViewModel
             SafeInvoker.SafeInvoke(Application.Current.Dispatcher, () =>
             {
                 ResetValues();
+                // ResetValues clears the flag, so it is set again for the running scan to see.
+                _cancelScan = true;
                 NavItemVm.View = _guiScan;
             });
         }

@@ -291,7 +291,7 @@ namespace GUI.Win.ViewModel
 
         void ShowConnectionError(Exception ex)
         {
-            ITranslatable message = L._i("SecureLine could not connect.{0}{0}{1}", () => L.args(Environment.NewLine, Environment.NewLine, ex.Message));
+            ITranslatable message = L._i("SecureLine could not connect.{0}{0}{1}", () => L.args(Environment.NewLine, ex.Message));
 
             MainWindowViewModel.Instance.ShowErrorLightgbox(message);
 
@@ -532,7 +532,7 @@ namespace GUI.Win.ViewModel
                 ConnectionState.Disconnected => L._i("Connect"),
                 ConnectionState.Connecting => L._i("Connecting"),
                 ConnectionState.Connected => L._i("Disconnect"),
-                ConnectionState.Disconnecting => L._i("Connecting"),
+                ConnectionState.Disconnecting => L._i("Disconnecting"),
                 _ => L._i("Connect")
             };
 
@@ -683,15 +683,15 @@ namespace GUI.Win.ViewModel
 
             if (isChildAccount)
             {
-                upgradeProtectMore = L._i("To access SecureLine, your family subscription administrator needs to upgrade your main account at{0}https://myaccount.{1}/plans", () => L.args(Environment.NewLine));
+                upgradeProtectMore = L._i("To access SecureLine, your family subscription administrator needs to upgrade your main account at{0}https://myaccount.{1}/plans", () => L.args(Environment.NewLine, Config.Instance.BrandDisplayName));
             }
             else if (Account.Instance.IsPaid)
             {
-                upgradeProtectMore = L._i("To access {0}, you need to upgrade your account at{1}https://{1}/upgrade", () => L.args(Text.BrandDisplayNameEdition.Translation, Environment.NewLine));
+                upgradeProtectMore = L._i("To access {0}, you need to upgrade your account at{1}https://{2}/upgrade", () => L.args(Text.BrandDisplayNameEdition.Translation, Environment.NewLine, Config.Instance.BrandDisplayName));
             }
             else
             {
-                upgradeProtectMore = L._i("Choose a Premium plan which includes a SecureLine plan at{0}https://{1}/upgrade", () => L.args(Text.BrandDisplayNameEdition.Translation, Environment.NewLine, Config.Instance.BrandDisplayName));
+                upgradeProtectMore = L._i("Choose a Premium plan which includes a SecureLine plan at{0}https://{1}/upgrade", () => L.args(Environment.NewLine, Config.Instance.BrandDisplayName));
             }
 
             MainWindowViewModel.Instance.ShowPremiumFeatureUpgradeLightbox(
@@ -849,10 +849,16 @@ namespace GUI.Win.ViewModel
                         SelectedLocation = temp;
                 }
 
+                // Connect records a new attempt only when it starts one; otherwise no event will
+                // clear the claim, so it is cleared here.
+                var lastAttempt = _lastConnectionAttempt;
                 Connect();
+                if (_lastConnectionAttempt == lastAttempt)
+                    _isAutoConnect = false;
             }
             catch (Exception ex)
             {
+                _isAutoConnect = false;
                 Log.Exception(LogCat, ex);
             }
         }

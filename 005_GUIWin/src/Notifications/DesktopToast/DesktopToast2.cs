@@ -102,9 +102,9 @@ namespace GUI.Win.Notifications.DesktopToast
 				newShortcutProperties.SetValue(ref appIdKey, ref appIdValue);
 
 				PropVariantHelper activatorHelper = new PropVariantHelper();
-				// The toast activator id is taken from the NotificationActivator base type, not
-				// from SSNotificationActivator, whose own Guid is set by its attribute.
-				activatorHelper.SetValue(typeof(NotificationActivator).GUID);
+				// The toast activator id is the Guid of SSNotificationActivator, the activator
+				// registered below.
+				activatorHelper.SetValue(typeof(SSNotificationActivator).GUID);
 				PROPERTYKEY toastActivatorKey = PROPERTYKEY.AppUserModel_ToastActivatorCLSID;
 				PROPVARIANT toastActivatorValue = activatorHelper.Propvariant;
 				newShortcutProperties.SetValue(ref toastActivatorKey, ref toastActivatorValue);

@@ -365,6 +365,12 @@ namespace GUI.Win.ViewModel.Settings
                 try
                 {
                     IpcClients.EndInvoke(ar);
+                    // An error the service answers with is a failure too.
+                    if (error != null)
+                    {
+                        SettingsViewModel.Instance.ShowLoadStateFailure(this);
+                        return;
+                    }
                     // Domains is replaced on the UI thread. StateLoaded is set only when the whole
                     // call succeeds.
                     SafeInvoker.SafeInvoke(Application.Current.Dispatcher, () => { Domains = domains.Select(p => new DomainListItem(p)).ToObservableCollection();});
@@ -411,12 +417,14 @@ namespace GUI.Win.ViewModel.Settings
                         }
                     }
                     // Reached for a duplicate, or for a new item the service did not apply. In the
-                    // second case the item is dropped without invoking the callback.
+                    // second case the item is dropped and the callback told of the failure.
                     SafeInvoker.SafeInvoke(Application.Current.Dispatcher, () =>
                     {
                         var existing = Domains.FirstOrDefault(p => p.Domain.Equals(item.Domain, StringComparison.OrdinalIgnoreCase));
                         Domains.Remove(item);
                     });
+                    if (!result.AlreadyExists)
+                        callback?.Invoke(false, false);
                 }
                 catch (Exception ex)
                 {
@@ -457,6 +465,7 @@ namespace GUI.Win.ViewModel.Settings
                     catch (Exception ex)
                     {
                         Log.Exception(LogCat, ex);
+                        SettingsViewModel.ShowFailedToUpdateValue(ex.Message);
                     }
                     finally
                     {

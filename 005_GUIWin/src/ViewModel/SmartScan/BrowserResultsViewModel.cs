@@ -296,7 +296,8 @@ namespace GUI.Win.ViewModel.SmartScan
         public void ReloadCookieCount()
         {
             // The counts are computed, so these notifications make bindings sum them again.
-            OnPropertyChanged(nameof(CookieCount), nameof(HistoryCount), nameof(HasResults));
+            OnPropertyChanged(nameof(CookieCount), nameof(HistoryCount), nameof(HasResults),
+                              nameof(ExpanderHeaderTextPt1), nameof(ExpanderHeaderTextPt2), nameof(ExpanderHeaderText));
             // With nothing left to clear, the section goes straight to the finished view.
             if (!HasResults) CurrentView = InlineView.Complete;
         }

@@ -23,7 +23,7 @@ namespace GUI.Win.Notifications.LightBox.Account
 
             // Dispatched to the application dispatcher because the handler changes UI elements and
             // starts animations.
-            LoginViewModel.Instance.SetupGuiModeInvalidated += (sender, args) => SafeInvoker.SafeInvoke(Application.Current.Dispatcher, () =>
+            EventHandler setupGuiModeInvalidated = (sender, args) => SafeInvoker.SafeInvoke(Application.Current.Dispatcher, () =>
             {
                 if (LoginViewModel.Instance.SetupGuiMode == SetupGuiMode.IntroAnimation)
                 {
@@ -80,15 +80,18 @@ namespace GUI.Win.Notifications.LightBox.Account
                     else if (LoginViewModel.Instance.SetupGuiMode == SetupGuiMode.AnonymousCompleteLoginToPaid ||
                              LoginViewModel.Instance.SetupGuiMode == SetupGuiMode.AnonymousCompleteLoginToPaidSetup)
                     {
+                        this.BeginAnimation(FrameworkElement.WidthProperty, null);
+                        this.BeginAnimation(FrameworkElement.HeightProperty, null);
                         this.Width = SetupViewWidth;
                         this.Height = SetupViewHeight;
                     }
                 }
             });
+            LoginViewModel.Instance.SetupGuiModeInvalidated += setupGuiModeInvalidated;
 
             // Complete is static, so this handler runs for every completion. Errors while stopping
             // the intro are logged rather than passed back to whoever raised the event.
-            LoginViewModel.Complete += (s, e) =>
+            EventHandler<LoginCompleteEventArgs> complete = (s, e) =>
             {
                 try
                 {
@@ -101,6 +104,14 @@ namespace GUI.Win.Notifications.LightBox.Account
                 {
                     Log.Exception(ex);
                 }
+            };
+            LoginViewModel.Complete += complete;
+
+            // Each login lightbox is made anew, so its handlers leave both events when it closes.
+            Unloaded += (s, e) =>
+            {
+                LoginViewModel.Instance.SetupGuiModeInvalidated -= setupGuiModeInvalidated;
+                LoginViewModel.Complete -= complete;
             };
         }
 

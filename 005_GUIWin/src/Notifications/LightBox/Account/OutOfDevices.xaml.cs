@@ -60,7 +60,10 @@ namespace GUI.Win.Notifications.LightBox.Account
 
             // Re-raises every text after a language switch; Message is included so it picks up the
             // new button label too.
-            L.LocaleChanged += (s, e) => InitText();
+            EventHandler localeChanged = (s, e) => InitText();
+            L.LocaleChanged += localeChanged;
+            // Each dialog is made anew, so its handler leaves the static event when it closes.
+            Unloaded += (s, e) => L.LocaleChanged -= localeChanged;
         }
 
         private void InitText()

@@ -39,11 +39,14 @@ namespace GUI.Win.Notifications.LightBox.App
             // The texts are ITranslatable objects created once. Raising their names makes the
             // bindings re-read Translation after a language switch, and each item refreshes its
             // own label.
-            L.LocaleChanged += (s, e) =>
+            EventHandler localeChanged = (s, e) =>
             {
                 OnPropertyChanged(nameof(TitleText), nameof(SubtitleText), nameof(SaveButtonText), nameof(CancelButtonText));
                 Items.ForEach(p => p.InvalidateLocale());
             };
+            L.LocaleChanged += localeChanged;
+            // Each dialog is made anew, so its handler leaves the static event when it closes.
+            Unloaded += (s, e) => L.LocaleChanged -= localeChanged;
 
             UpdateWebpage(webpage);
         }
