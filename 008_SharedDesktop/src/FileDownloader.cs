@@ -172,7 +172,7 @@ namespace SharedDesktop
                             Log.Info(logCat, "  file counts match, skipping extraction");
                             if (progress != null)
                                 progress(1, zip.Entries.Count, zip.Entries.Count);
-                            return zipFile;
+                            return extractDir;
                         }
 
                         Log.Info(logCat, $"Numfiles inside ({numFiles}) does not match number of entries in zip ({zip.Entries.Count}), performing extraction");

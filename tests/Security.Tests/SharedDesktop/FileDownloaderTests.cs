@@ -91,9 +91,9 @@ namespace Security.Tests.SharedDesktop
             Assert.Contains((0.5, 1, 2), steps);
             Assert.Equal((1.0, 2, 2), steps.Last());
 
-            // Same number of files as entries: nothing is extracted, the zip path comes back.
+            // Same number of files as entries: nothing is extracted, the folder comes back.
             File.WriteAllText(Path.Combine(target, "a.txt"), "kept");
-            Assert.Equal(zip, FileDownloader.ExtractFile(target, zip));
+            Assert.Equal(target, FileDownloader.ExtractFile(target, zip));
             Assert.Equal("kept", File.ReadAllText(Path.Combine(target, "a.txt")));
         }
 
