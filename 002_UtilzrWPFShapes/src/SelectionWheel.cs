@@ -43,10 +43,7 @@ namespace Utilzr.WPF.Shapes
         public static readonly DependencyProperty HighlightBrushProperty = DependencyProperty.Register("HighlightBrush", typeof(Brush), typeof(SelectionWheel<T>), new PropertyMetadata(new SolidColorBrush(Colors.LightGray), InvalidateSelectionWheel));
         public static readonly DependencyProperty BorderThicknessProperty = DependencyProperty.Register("BorderThickness", typeof(int), typeof(SelectionWheel<T>), new PropertyMetadata(1, InvalidateSelectionWheel));
         public static readonly DependencyProperty ForegroundBrushProperty = DependencyProperty.Register("ForegroundBrush", typeof(Brush), typeof(SelectionWheel<T>), new PropertyMetadata(new SolidColorBrush(Colors.Black), InvalidateSelectionWheel));
-        /// <summary>
-        /// FontSize has no change callback, so changing it alone does not redraw the wheel.
-        /// </summary>
-        public static readonly DependencyProperty FontSizeProperty = DependencyProperty.Register("FontSize", typeof(double), typeof(SelectionWheel<T>), new PropertyMetadata(14.0));
+        public static readonly DependencyProperty FontSizeProperty = DependencyProperty.Register("FontSize", typeof(double), typeof(SelectionWheel<T>), new PropertyMetadata(14.0, InvalidateSelectionWheel));
 
         public static readonly DependencyProperty ItemsProperty = DependencyProperty.Register("Items", typeof(List<T>), typeof(SelectionWheel<T>), new PropertyMetadata(new List<T>(), InvalidateSelectionWheel));
         public static readonly DependencyProperty SelectedProperty = DependencyProperty.Register("Selected", typeof(T), typeof(SelectionWheel<T>), new PropertyMetadata(default(T), InvalidateSelectionWheel));
@@ -98,6 +95,8 @@ namespace Utilzr.WPF.Shapes
             MouseMove += SelectionWheel_MouseUpdate;
             MouseLeave += SelectionWheel_MouseUpdate;
             MouseLeftButtonUp += SelectionWheel_MouseLeftButtonUp;
+            // Each wheel gets its own list; the metadata's default list would be shared by all.
+            SetCurrentValue(ItemsProperty, new List<T>());
 
             this.RegisterDpiChanged(() => InvalidateSelectionWheel(this));
         }
@@ -124,9 +123,10 @@ namespace Utilzr.WPF.Shapes
             else if (location == Location.BelowSelectionBox)
                 selectedIndex++;
             // Clicking above steps back one item and below steps forward, wrapping at either end;
-            // clicks in the box or outside the rows leave the index unchanged. Items must be
-            // non-empty here, since the indexer runs regardless.
-            SetCurrentValue(SelectedProperty, Items[IListEx.WrappedIndex(Items, selectedIndex)]);
+            // clicks in the box or outside the rows leave the index unchanged. An empty wheel has
+            // nothing to select.
+            if (Items.Count > 0)
+                SetCurrentValue(SelectedProperty, Items[IListEx.WrappedIndex(Items, selectedIndex)]);
 
             OnClick(location);
         }
@@ -193,8 +193,9 @@ namespace Utilzr.WPF.Shapes
                     index++;
                 // Wheel up (positive delta) moves to the previous item, matching the list
                 // scrolling down past the highlight; a delta between -10 and 10 reselects the same
-                // item.
-                SetCurrentValue(SelectedProperty, Items[IListEx.WrappedIndex(Items, index)]);
+                // item. An empty wheel has nothing to select.
+                if (Items.Count > 0)
+                    SetCurrentValue(SelectedProperty, Items[IListEx.WrappedIndex(Items, index)]);
             }
             _lastMouseWheelEventMs = e.Timestamp;
         }
