@@ -97,10 +97,14 @@ namespace GUI.Win.Controls
             this.LayoutRoot.DataContext = this;
             // After a locale change only the rating label is raised, so its binding fetches text
             // in the new language. The bar colour does not depend on the locale.
-            L.LocaleChanged += (s, e) =>
+            EventHandler localeChanged = (s, e) =>
             {
                 InitText();
             };
+            // The handler follows the locale only while the meter is shown, so a closed window's
+            // meter leaves the static event; shown again, it rejoins and reads the current locale.
+            Loaded += (s, e) => { L.LocaleChanged += localeChanged; InitText(); };
+            Unloaded += (s, e) => L.LocaleChanged -= localeChanged;
         }
 
         private void InitText()

@@ -149,16 +149,15 @@ namespace GUI.Win.ViewModel
             {
                 AsyncHelper.BeginExecute(() =>
                 {
-                    // The filter is applied off the UI thread. Unlike auto-select, Close is then
-                    // called directly from the completion callback, without going through the
-                    // dispatcher.
+                    // The filter is applied off the UI thread. As in auto-select, the completion
+                    // callback marshals Close to the UI dispatcher.
                     _viewModel.ApplySortFilter(this);
                 }, ar =>
                 {
                     try
                     {
                         AsyncHelper.EndExecute(ar);
-                        Close();
+                        SafeInvoker.SafeInvoke(Application.Current.Dispatcher, Close);
                     }
                     catch (Exception ex)
                     {

@@ -162,6 +162,8 @@ namespace GUI.Win.ViewModel.SmartScan
                 OnPropertyChanged(nameof(ShowResultsView));
                 OnPropertyChanged(nameof(ShowWorkingView));
                 OnPropertyChanged(nameof(ShowCompleteView));
+                // The button reads Completed once the view is Complete or Error.
+                OnPropertyChanged(nameof(ButtonText));
                 // HasResults is computed, so it is notified with the view in case the counts
                 // changed during cleaning.
                 OnPropertyChanged(nameof(HasResults));
