@@ -175,6 +175,26 @@ namespace Security.Tests.Dalrotia
         }
 
         [Fact]
+        public void Pool_directory_scan_waits_for_a_path_taken_but_not_yet_scanned()
+        {
+            Write("f", "x");
+            var pool = new ScannerPool(1);
+            var reports = 0;
+            pool.OnReportFileStatus += (s, e) => Interlocked.Increment(ref reports);
+            var scanner = (Scanner)pool.ScanAgents[0].Scanner;
+            // Held as a reload holds it: the agent takes the path, then waits before scanning.
+            scanner.Lock();
+            var scan = new Thread(() => pool.ScanDirectory(dir));
+            scan.Start();
+
+            Assert.False(scan.Join(500));
+            scanner.Release();
+            Assert.True(scan.Join(10_000));
+            Assert.Equal(1, reports);
+            pool.Dispose();
+        }
+
+        [Fact]
         public void Pool_abort_empties_the_queue()
         {
             var gate = new ManualResetEventSlim();

@@ -19,12 +19,14 @@ namespace Dalrotia.SavapiNET
 		private readonly BlockingCollection<string> source;
 
 		private readonly IScanner scanner;
+		private readonly Action scanned;
 		private Thread thread;
 
-		public ScannerAgent(BlockingCollection<string> source, IScanner scanner)
+		public ScannerAgent(BlockingCollection<string> source, IScanner scanner, Action scanned = null)
 		{
 			this.scanner = scanner;
 			this.source = source;
+			this.scanned = scanned;
 		}
 
 		public void Start()
@@ -45,6 +47,7 @@ namespace Dalrotia.SavapiNET
 					}
 
 					scanner.ScanFile(file);
+					scanned?.Invoke();
 				}
 			}));
 
@@ -75,6 +78,8 @@ namespace Dalrotia.SavapiNET
 		private readonly SavapiOptions options;
 		private readonly FileSystemEnumerator fileSystemEnumerator;
 		private bool abortScan;
+		// Paths queued and not yet scanned, counting those an agent has taken but not finished.
+		private int pendingJobs;
 
 		public event EventHandler<FileStatusEventArgs> OnReportFileStatus = (t, a) => { };
 		public event EventHandler<ErrorEventArgs> OnReportError = (t, a) => { };
@@ -111,7 +116,7 @@ namespace Dalrotia.SavapiNET
 			for (int i = 0; i < instanceCount; ++i)
 			{
 				
-				ScannerAgent scanAgent = new ScannerAgent(scanJobs, scannerFactory());
+				ScannerAgent scanAgent = new ScannerAgent(scanJobs, scannerFactory(), () => Interlocked.Decrement(ref pendingJobs));
 				scanAgents.Add(scanAgent);
 
 				// The pool events start with empty handlers, so Invoke here never meets null.
@@ -174,6 +179,7 @@ namespace Dalrotia.SavapiNET
 		/// <param name="filePath">File path to scan.</param>
 		public void EnqueueScan(string filePath)
 		{
+			Interlocked.Increment(ref pendingJobs);
 			scanJobs.Add(filePath);
 		}
 
@@ -189,7 +195,10 @@ namespace Dalrotia.SavapiNET
 				scanAgent.Scanner.AbortScan();
 			}
 
-			while(scanJobs.TryTake(out string job));
+			while(scanJobs.TryTake(out string job))
+			{
+				Interlocked.Decrement(ref pendingJobs);
+			}
 		}
 
 		internal List<ScannerAgent> ScanAgents => scanAgents;
@@ -215,13 +224,13 @@ namespace Dalrotia.SavapiNET
         {
 			while(true)
             {
-				// First wait until our job queue is empty then verify that no scanner is still scanning.
-				if(scanJobs.Count == 0 && AgentsFinished())
+				// First wait until every queued path has been scanned then verify that no scanner is still scanning.
+				if(Volatile.Read(ref pendingJobs) == 0 && AgentsFinished())
                 {
 					break;
                 }
 
-				// Polls every 100 ms until the queue is empty and no agent is scanning.
+				// Polls every 100 ms until every queued path is scanned and no agent is scanning.
 				Thread.Sleep(100);
 			}
         }
