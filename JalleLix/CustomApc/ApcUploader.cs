@@ -55,8 +55,8 @@ namespace JalleLix.CustomApc
 					using (Stream responseStream = wex.Response.GetResponseStream())
 					using (StreamReader readStream = new StreamReader(responseStream, Encoding.UTF8))
 					{
-						string s = readStream.ReadToEnd();
-						logger?.Error($"Error uploading {queryItem.filepath}. Error below:{Environment.NewLine}{s}");
+						string errorBody = readStream.ReadToEnd();
+						logger?.Error($"Error uploading {queryItem.filepath}. Error below:{Environment.NewLine}{errorBody}");
 					}
 				}
 

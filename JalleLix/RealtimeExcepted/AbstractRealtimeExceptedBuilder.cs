@@ -154,7 +154,7 @@ namespace JalleLix.RealtimeExcepted
                 // The empty key holds non-rooted entries; they are never pruned.
                 if (!string.IsNullOrEmpty(kvp.Key)) //Only optimise non-absolute paths
                 {
-                    var tmp = new List<ExceptedEntry>();
+                    var keptEntries = new List<ExceptedEntry>();
 
                     foreach (var entry in kvp.Value)
                     {
@@ -165,13 +165,13 @@ namespace JalleLix.RealtimeExcepted
                                                                                 && !ReferenceEquals(p, entry)
                                                                                 && !(string.Equals(p.Value, entry.Value, StringComparison.OrdinalIgnoreCase) && kvp.Value.IndexOf(p) > kvp.Value.IndexOf(entry)));
                         if(!exists)
-                            tmp.Add(entry);
+                            keptEntries.Add(entry);
                     }
                     
                     // The list is changed in place rather than replaced, because the dictionary is
                     // being enumerated.
                     pathsPerDrive[kvp.Key].Clear();
-                    pathsPerDrive[kvp.Key].AddRange(tmp);
+                    pathsPerDrive[kvp.Key].AddRange(keptEntries);
                 }
             }
         }
@@ -188,7 +188,7 @@ namespace JalleLix.RealtimeExcepted
 
             // The output is sorted by ordinal string order, so the same set of entries always
             // gives the same string.
-            var paths = pathsPerDrive.SelectMany(p => p.Value).Select(p => p.Value).OrderBy(p => p).Select(p => p).ToArray();
+            var paths = pathsPerDrive.SelectMany(p => p.Value).Select(p => p.Value).OrderBy(p => p).ToArray();
             
 			var result = string.Join(Separator, paths);
 
