@@ -38,34 +38,33 @@ namespace Utilzr.WPF.Shapes
 
         protected static void UpdateIndicatorIndex(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            var carousel = d as PageIndicator;
-            if (carousel == null)
+            var indicator = d as PageIndicator;
+            if (indicator == null)
                 return;
             // The previous index is kept so OnRender can shrink that dot while the new one grows.
-            carousel._lastSelectedIndex = (int)e.OldValue;
+            indicator._lastSelectedIndex = (int)e.OldValue;
             // A duration of zero or less skips building clocks, so any clocks left from an earlier
             // change stay in place.
-            if (carousel.AnimationDurationMs > 0)
+            if (indicator.AnimationDurationMs > 0)
             {
-                var duration = new Duration(TimeSpan.FromMilliseconds(carousel.AnimationDurationMs));
+                var duration = new Duration(TimeSpan.FromMilliseconds(indicator.AnimationDurationMs));
                 // The outgoing dot's inner circle shrinks from full radius to zero while the
                 // incoming dot's grows from zero, over the same duration.
-                var reduceRadius = new System.Windows.Media.Animation.DoubleAnimation(carousel.IndicatorRadius, 0, duration);
-                carousel._reduceAnimationClock = reduceRadius.CreateClock();
-                var increaseRadius = new System.Windows.Media.Animation.DoubleAnimation(0, carousel.IndicatorRadius, duration);
-                carousel._increaseAnimationClock = increaseRadius.CreateClock();
+                var reduceRadius = new System.Windows.Media.Animation.DoubleAnimation(indicator.IndicatorRadius, 0, duration);
+                indicator._reduceAnimationClock = reduceRadius.CreateClock();
+                var increaseRadius = new System.Windows.Media.Animation.DoubleAnimation(0, indicator.IndicatorRadius, duration);
+                indicator._increaseAnimationClock = increaseRadius.CreateClock();
             }
-            carousel.InvalidateMeasure();
-            carousel.InvalidateVisual();
+            indicator.InvalidateMeasure();
+            indicator.InvalidateVisual();
         }
 
         protected static void UpdateIndicatorAndLayout(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            if (!(d is PageIndicator carousel))
+            if (!(d is PageIndicator indicator))
                 return;
-            carousel.InvalidateMeasure();
-            if (d is PageIndicator carouselToInvalidate)
-                carouselToInvalidate.InvalidateVisual();
+            indicator.InvalidateMeasure();
+            indicator.InvalidateVisual();
         }
 
         protected static void UpdateIndicator(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -122,7 +121,7 @@ namespace Utilzr.WPF.Shapes
         {
             var borderPen = IndicatorBorderSize > 0 ? new Pen(IndicatorBorderBackground, IndicatorBorderSize) : null;
 
-            var selectedBrush = new Pen(_transparentBrush, IndicatorBorderSize);
+            var selectedPen = new Pen(_transparentBrush, IndicatorBorderSize);
 
             for (int i = 0; i < PageCount; i++)
             {
@@ -149,7 +148,7 @@ namespace Utilzr.WPF.Shapes
                         var animationClock = i == SelectedPageIndex ? _increaseAnimationClock : _reduceAnimationClock;
 
                         //inner highlight circle
-                        drawingContext.DrawEllipse(IndicatorSelectedBackground, selectedBrush, center, null, IndicatorRadius, animationClock, IndicatorRadius, animationClock);
+                        drawingContext.DrawEllipse(IndicatorSelectedBackground, selectedPen, center, null, IndicatorRadius, animationClock, IndicatorRadius, animationClock);
                     }
                 }
             }
