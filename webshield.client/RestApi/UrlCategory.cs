@@ -70,8 +70,7 @@ namespace webshield.client.RestApi
 
             try
             {
-                UrlCategory enumResult = _lookup[category];
-                return enumResult;
+                return _lookup[category];
             }
             catch (KeyNotFoundException)
             {
