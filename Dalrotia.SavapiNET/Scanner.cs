@@ -359,14 +359,14 @@ namespace Dalrotia.SavapiNET
 			apcScanCallback = ApcScanCallback;
 		}
 
-		private void RegisterCallback(CallbackTypes callbackName, Callback callback)
+		private void RegisterCallback(CallbackTypes callbackType, Callback callback)
 		{
-			Savapi.CheckResult(NativeMethods.SAVAPI_register_callback(this.savapiInstance, callbackName, callback));
+			Savapi.CheckResult(NativeMethods.SAVAPI_register_callback(this.savapiInstance, callbackType, callback));
 		}
 
-		private void UnregisterCallback(CallbackTypes callbackName, Callback callback, bool checkResult = true)
+		private void UnregisterCallback(CallbackTypes callbackType, Callback callback, bool checkResult = true)
 		{
-			Status unregisterResult = NativeMethods.SAVAPI_unregister_callback(this.savapiInstance, callbackName, callback);
+			Status unregisterResult = NativeMethods.SAVAPI_unregister_callback(this.savapiInstance, callbackType, callback);
 			if (checkResult)
 			{
 				Savapi.CheckResult(unregisterResult);
@@ -426,23 +426,23 @@ namespace Dalrotia.SavapiNET
 
 		private int OnAccessFileResultCallback(ref CallbackData data)
 		{
-			var onAccessFileResultData = new OnAccessFileResultEventArgs(data)
+			var onAccessFileResultEventArgs = new OnAccessFileResultEventArgs(data)
 			{
 				OnAccessScanAction = OnAccessScanAction.Allow
 			};
-			OnAccessFileResult?.SafeInvoke(this, onAccessFileResultData);
+			OnAccessFileResult?.SafeInvoke(this, onAccessFileResultEventArgs);
 			// The engine receives Allow unless a handler changes the action.
-			return Convert.ToInt32(onAccessFileResultData.OnAccessScanAction);
+			return Convert.ToInt32(onAccessFileResultEventArgs.OnAccessScanAction);
 		}
 
 		private int ApcScanCallback(ref CallbackData data)
 		{
-			var apcScanData = new ApcScanEventArgs(data)
+			var apcScanEventArgs = new ApcScanEventArgs(data)
 			{
 				ApcScanResult = ApcScanResult.Continue
 			};
-			this.OnApcScan?.SafeInvoke(this, apcScanData);
-			return Convert.ToInt32(apcScanData.ApcScanResult);
+			this.OnApcScan?.SafeInvoke(this, apcScanEventArgs);
+			return Convert.ToInt32(apcScanEventArgs.ApcScanResult);
 		}
 
 		public bool IsScanning()
