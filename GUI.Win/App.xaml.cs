@@ -136,7 +136,7 @@ namespace GUI.Win
             {
                 while (true)
                 {
-                    Mutexes.ShowApp.SafeWaitOne(-1);
+                    Mutexes.ShowApp.SafeWaitOne(Timeout.Infinite);
                     MainWindowViewModel.OpenMainWindowAndBringIntoFocus();
                 }
             });

@@ -82,7 +82,7 @@ namespace GUI.Win.Notifications
 
         static NotificationHelper()
         {
-            _minute = 60 * 1000;
+            _minute = 60 * SECOND;
             _hour = 60 * _minute;
             _day = 24 * _hour;
 
@@ -109,12 +109,12 @@ namespace GUI.Win.Notifications
             try
             {
                 // A background loop that never ends. Each time Mutexes.StartTrial is signalled, it
-                // shows the trial upgrade offer and then waits again; -1 means an infinite wait.
+                // shows the trial upgrade offer and then waits again, with no time limit.
                 AsyncHelper.BeginExecute(() =>
                 {
                     while (true)
                     {
-                        Mutexes.StartTrial.SafeWaitOne(-1);
+                        Mutexes.StartTrial.SafeWaitOne(Timeout.Infinite);
                         // The first touch of Instance builds the singleton, which starts the popup
                         // timer and the download watcher.
                         Instance.ShowTrialOfferAndDoUpgrade();
@@ -216,9 +216,9 @@ namespace GUI.Win.Notifications
             if (!Loadable<Account>.Instance.IsExpiredEvaluationOver60Days) return;
 
             var dateShown = Loadable<UIState>.Instance.LastExpiredTrialDownloadPopupShown.ToDateTime(DateTimeKind.Utc);
-            var dt = dateShown.AddHours(72);
+            var nextPopupAllowedUtc = dateShown.AddHours(72);
 
-            if (DateTime.UtcNow < dt) return;
+            if (DateTime.UtcNow < nextPopupAllowedUtc) return;
 
             SSApp.AppState.NotificationManager.ShowNotification(
                 new Args.ExpiredNotificationArgs(ExpiredNotificationArgs.Mode.ExpiredTrialOver60DaysFileDownload));
@@ -238,14 +238,14 @@ namespace GUI.Win.Notifications
             {
                 if (File.Exists(Files.SpeedupPopupsPath))
                 {
-                    _hour = (long)(2 * _minute);
-                    _day = (long)(5 * _minute);
+                    _hour = 2 * _minute;
+                    _day = 5 * _minute;
                     _timerCallbackMinutes = 1;
                 }
                 else
                 {
-                    _hour = (long)(60 * _minute);
-                    _day = (long)(24 * _hour);
+                    _hour = 60 * _minute;
+                    _day = 24 * _hour;
                     _timerCallbackMinutes = 15;
                 }
 
@@ -433,8 +433,8 @@ namespace GUI.Win.Notifications
                 var loginTime = Loadable<UIState>.Instance.LoginTimestamp.ToDateTime(DateTimeKind.Utc);
                 // Waits one full day after the stored login time unless NoAutoDelay is set. For
                 // example, a login at 10:00 allows the upgrade from 10:00 the next day.
-                var delay = loginTime.AddDays(1);
-                if (delay > DateTime.UtcNow) return false;
+                var upgradeAllowedFromUtc = loginTime.AddDays(1);
+                if (upgradeAllowedFromUtc > DateTime.UtcNow) return false;
             }
 
             try
@@ -480,13 +480,13 @@ namespace GUI.Win.Notifications
 
             //after the first time 4 hours after login, retrigger this offer every 2 days until they accept or 
             //upgrade is done automatically
-            var popupLogLastTrigger = Loadable<UIState>.Instance.TrialOfferUpgradeShownOnce
+            var nextOfferDueUtc = Loadable<UIState>.Instance.TrialOfferUpgradeShownOnce
                 ? Loadable<UIState>.Instance.LastTrialOfferUpgradeTimestamp.ToDateTime(DateTimeKind.Utc)
                     .AddDays(2)
                 : Loadable<UIState>.Instance.LoginTimestamp.ToDateTime(DateTimeKind.Utc).AddHours(4);
 
             //some time has to elapse to should once
-            if (popupLogLastTrigger > DateTime.UtcNow && !noDelay) return false;
+            if (nextOfferDueUtc > DateTime.UtcNow && !noDelay) return false;
 
             // The timestamp and the shown-once flag are saved before the notification is shown, so
             // the next offer is due 2 days from this attempt.
@@ -1014,10 +1014,10 @@ namespace GUI.Win.Notifications
             var isJunkCleanerScanning = JunkCleanerViewModel.Instance.ProgressState != OperationControlState.Stopped;
             if (isJunkCleanerScanning) return false;
 
-            var popupResult2 = ShowJunkEncouragementNotification();
+            var junkPopupResult = ShowJunkEncouragementNotification();
             uiState.JunkEncouragementPaidLastShown = DateTime.UtcNow.ToUnixTimestamp();
             uiState.Save();
-            return popupResult2;
+            return junkPopupResult;
         }
 
         public bool ShowJunkEncouragementNotification()
@@ -1157,13 +1157,13 @@ namespace GUI.Win.Notifications
         /// </summary>
         private bool RunApiDrivenNotification()
         {
-            var notification = Loadable<Account>.Instance.NotificationId;
+            var notificationId = Loadable<Account>.Instance.NotificationId;
 
             #region local cache functions
 
             void saveId()
             {
-                Loadable<UIState>.Instance.LastShownNotificationId = notification;
+                Loadable<UIState>.Instance.LastShownNotificationId = notificationId;
                 Loadable<UIState>.SaveInstance();
             }
 
@@ -1177,24 +1177,24 @@ namespace GUI.Win.Notifications
                 if (File.Exists(Files.ApiNotificationIdOverridePath))
                 {
                     var contents = File.ReadAllText(Files.ApiNotificationIdOverridePath);
-                    notification = Convert.ToInt32(contents);
+                    notificationId = Convert.ToInt32(contents);
                     File.Delete(Files.ApiNotificationIdOverridePath);
                 }
             }
             catch(Exception ex)
             {
-                Log.Exception(_logCat, ex, $"Attempting to load notification override file: {notification}");
+                Log.Exception(_logCat, ex, $"Attempting to load notification override file: {notificationId}");
             }
 
             // An id of 0 or below means there is no notification.
-            if (notification < 1) return false;
-            if (Loadable<UIState>.Instance.LastShownNotificationId >= notification) return false;
+            if (notificationId < 1) return false;
+            if (Loadable<UIState>.Instance.LastShownNotificationId >= notificationId) return false;
 
             // An ApiException also saves the id, so a refused id is not requested again. Any other
             // error leaves the id unsaved, and the request is retried on the next tick.
             try
             {
-                var response = SSApp.AppState.APIClient.ExecuteRequest(new GetNotificationRequest(notification, false));
+                var response = SSApp.AppState.APIClient.ExecuteRequest(new GetNotificationRequest(notificationId, false));
                 // The id is saved as soon as the request returns, before the content is checked,
                 // so an incomplete notification is not fetched again.
                 saveId();
@@ -1213,7 +1213,7 @@ namespace GUI.Win.Notifications
                 return ShowNativeAdHocNotification("dist_notification", L._i(response.Result.Title),
                     L._i(response.Result.Content),
                     buttonTranslation, NotificationType.Marketing,
-                    response.Result.Link, notification.ToString());
+                    response.Result.Link, notificationId.ToString());
             }
             catch (ApiException)
             {

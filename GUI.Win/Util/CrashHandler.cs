@@ -46,7 +46,7 @@ namespace GUI.Win.Util
 
 
 			// attach any error metadata we want
-			Dictionary<string, object> tags = new Dictionary<string, object>(); ;
+			Dictionary<string, object> tags = new Dictionary<string, object>();
 			// User details are optional. If reading them fails, the report is sent without user
 			// info.
 			try

@@ -36,7 +36,7 @@ namespace GUI.Win.Util
 			List<HostEntry> hostEntries = vpnLocations.SelectMany(i => i.NodeData).Select(i => new HostEntry(i.Hostname, i.IkevIP)).ToList();
 			// Both the IKEv address and the plain address of every node are allowed, each as a
 			// single host (/32 mask).
-			List<ADDR_AND_MASK> remoteIps = vpnLocations.SelectMany(i=>i.NodeData).Select(ip => new ADDR_AND_MASK() {szIpAddr = ip.IkevIP,szMask="255.255.255.255" }).ToList();
+			List<ADDR_AND_MASK> remoteIps = vpnLocations.SelectMany(i=>i.NodeData).Select(node => new ADDR_AND_MASK() {szIpAddr = node.IkevIP,szMask="255.255.255.255" }).ToList();
 			remoteIps.AddRange(vpnLocations.SelectMany(i => i.NodeData).Select(i => new ADDR_AND_MASK() { szIpAddr = i.Ip, szMask = "255.255.255.255" }).ToList());
             remoteIps.Add(new ADDR_AND_MASK() { szIpAddr = "127.0.0.1", szMask = "255.255.255.255" }); //Allow localhost IP
             // Adds the machine's own IPv4 addresses, so local traffic is not blocked.
@@ -48,7 +48,7 @@ namespace GUI.Win.Util
 	        };
 
 
-            var result = IpcClients.Invoke<IVpnService>(vpnService=>
+            return IpcClients.Invoke<IVpnService>(vpnService=>
             {
                 var retVal = vpnService.Wrapper().EnableKillswitch(hostEntries.ToArray(), remoteIps.ToArray(), localIps.ToArray(), true);
                 // A non-zero code is thrown inside the call, so it reaches the caller through
@@ -60,7 +60,6 @@ namespace GUI.Win.Util
                 }
 
             }, callback);
-            return result;
         }
 
         public static void EndEnableKillswitch(IAsyncResult result)

@@ -26,7 +26,7 @@ namespace GUI.Win.View
         /// Has the EventHandler signature, so any EventHandler event can be subscribed to it to
         /// close this window.
         /// </summary>
-        private void _vm_CloseWindow(object sender, EventArgs e)
+        private void OnCloseWindow(object sender, EventArgs e)
         {
             this.Close();
         }

@@ -187,9 +187,9 @@ namespace GUI.Win.ViewModel
                 if (Loadable<Account>.Instance.IsEvaluationTrial)
                 {
                     // The plural form is chosen by DaysUntilExpiry.
-                    ITranslatable a = L._ip("{N} day of protection remaining", "{N} days of protection remaining", () => Loadable<Account>.Instance.DaysUntilExpiry, () => L.args(Loadable<Branding.Desktop.Config>.Instance.BrandDisplayName, Loadable<Account>.Instance.DaysUntilExpiry));
-                    ITranslatable b = L._i("{BrandDisplayName} fights against tracking 24/7 AND ads or junk mail that ask for your activity.", () => L.args(Loadable<Branding.Desktop.Config>.Instance.BrandDisplayName));
-                    return (a.Translation + L.S + b.Translation).WrapAsTranslatable();
+                    ITranslatable daysRemaining = L._ip("{N} day of protection remaining", "{N} days of protection remaining", () => Loadable<Account>.Instance.DaysUntilExpiry, () => L.args(Loadable<Branding.Desktop.Config>.Instance.BrandDisplayName, Loadable<Account>.Instance.DaysUntilExpiry));
+                    ITranslatable protectionText = L._i("{BrandDisplayName} fights against tracking 24/7 AND ads or junk mail that ask for your activity.", () => L.args(Loadable<Branding.Desktop.Config>.Instance.BrandDisplayName));
+                    return (daysRemaining.Translation + L.S + protectionText.Translation).WrapAsTranslatable();
                 }
 
                 var history = GetText.L._ip("{N} entry", "{N} entries", () => _historyClearedDataPoint.Total, () => GetText.L.args(_historyClearedDataPoint.Total));
@@ -625,7 +625,7 @@ namespace GUI.Win.ViewModel
                 });
 
                 // The scan time is stored as Unix seconds in UTC.
-                Loadable<UIState>.Instance.BrowsersLastScannedUtc = (long)DateTime.UtcNow.ToUnixTimestamp(DateTimeKind.Utc);
+                Loadable<UIState>.Instance.BrowsersLastScannedUtc = DateTime.UtcNow.ToUnixTimestamp(DateTimeKind.Utc);
                 Loadable<UIState>.Instance.SaveAsync(LogCat);
 
                 OnScanCompleted();
@@ -764,14 +764,14 @@ namespace GUI.Win.ViewModel
 
             try
             {
-                AsyncHelper.BeginExecute(() => toClean.ForEach(i =>
+                AsyncHelper.BeginExecute(() => toClean.ForEach(browserData =>
                 {
                     void ProgressCompleteClean()
                     {
                         _progressEstimator.SegmentDoneWithAnimation(1);
                     }
                     
-                    ProgressCurrentObject = GetText.L._("Cleaning {0} history...", i.FriendlyName.Translation?.ToLowerInvariant());
+                    ProgressCurrentObject = GetText.L._("Cleaning {0} history...", browserData.FriendlyName.Translation?.ToLowerInvariant());
                     // The finally blocks always advance one segment, even when clearing throws.
                     // This keeps the number of finished segments equal to the number queued, so
                     // the estimator still reaches its end.
@@ -780,16 +780,16 @@ namespace GUI.Win.ViewModel
                         Sleeper.Sleep(1000);
 
                         // A null count is taken as 0, so nothing is credited for that browser.
-                        var previousHistoryCount = i.HistoryCount ?? 0;
-                        i.ClearHistory();
+                        var previousHistoryCount = browserData.HistoryCount ?? 0;
+                        browserData.ClearHistory();
                         // opera is crazy, and keeps history count sometimes after deletion. we dont want to count 
                         // that has cleaned in such cases, and will only count things that actually got removed
                         //
                         long curHistoryCount = 0;
-                        if (i.WebBrowser != Browser.Opera)
+                        if (browserData.WebBrowser != Browser.Opera)
                         {
-                            i.TryGetHistory();
-                            curHistoryCount = i.HistoryCount ?? 0;
+                            browserData.TryGetHistory();
+                            curHistoryCount = browserData.HistoryCount ?? 0;
                         }
 
                         // For Opera the history count is not read again, so curHistoryCount stays
@@ -801,26 +801,26 @@ namespace GUI.Win.ViewModel
                     }
                     catch (Exception e)
                     {
-                        Log.Exception(LogCat, e, "ClearSelected:ClearHistory", new object[] { i.FriendlyName });
+                        Log.Exception(LogCat, e, "ClearSelected:ClearHistory", new object[] { browserData.FriendlyName });
                     }
                     finally { ProgressCompleteClean(); }
 
-                    ProgressCurrentObject = GetText.L._("Cleaning {0} cookies...", i.FriendlyName.Translation?.ToLowerInvariant());
+                    ProgressCurrentObject = GetText.L._("Cleaning {0} cookies...", browserData.FriendlyName.Translation?.ToLowerInvariant());
                     try
                     {
                         Sleeper.Sleep(1000);
 
-                        var previousCookies = i.CookieCount ?? 0;
-                        i.ClearCookies();
-                        i.TryGetCookies();
+                        var previousCookies = browserData.CookieCount ?? 0;
+                        browserData.ClearCookies();
+                        browserData.TryGetCookies();
                         // CookieCount is nullable, so the difference is null when the re-read
                         // leaves no count, and then 0 is added. For example, 40 before and 3 after
                         // adds 37, while 40 before and null after adds nothing.
-                        _cookiesClearedDataPoint.Total += Math.Max(0, (previousCookies - i.CookieCount) ?? 0);
+                        _cookiesClearedDataPoint.Total += Math.Max(0, (previousCookies - browserData.CookieCount) ?? 0);
                     }
                     catch (Exception e)
                     {
-                        Log.Exception(LogCat, e, "ClearSelected:ClearCookies", new object[] { i.FriendlyName });
+                        Log.Exception(LogCat, e, "ClearSelected:ClearCookies", new object[] { browserData.FriendlyName });
                     }
                     finally { ProgressCompleteClean(); }
 
@@ -921,9 +921,8 @@ namespace GUI.Win.ViewModel
             {
                 // The running browsers are listed one per line, sorted by friendly name, with each
                 // line starting with "- ". The plural form is chosen by how many are running.
-                var message = GetText.L._ip("Sorry - cleaning cannot continue as {0} currently running:{1}", "Sorry - cleaning cannot continue as {0} currently running:{1}", () => openBrowsers.Count(),
+                runningMessage = GetText.L._ip("Sorry - cleaning cannot continue as {0} currently running:{1}", "Sorry - cleaning cannot continue as {0} currently running:{1}", () => openBrowsers.Count(),
                     () => GetText.L.args(Environment.NewLine, string.Join(Environment.NewLine, openBrowsers.OrderBy(p => p.ToFriendlyName().Translation).Select(p => $"- {p.ToFriendlyName().Translation}").ToArray())));
-                runningMessage = message;
                 return true;
             }
             return false;

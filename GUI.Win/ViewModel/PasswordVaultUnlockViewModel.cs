@@ -147,7 +147,7 @@ namespace GUI.Win.ViewModel
                 nameof(ButtonText));
         }
 
-        private void Unlock(object o = null)
+        private void Unlock(object parameter = null)
         {
             EnteredWrongPwd = false;
             EnteredCorrectPwd = false;

@@ -137,7 +137,7 @@ namespace GUI.Win.ViewModel
 
             #region event wiring
 
-            ((Loadable<SharedDesktop.Settings>)SharedDesktop.Settings.Instance).Saved += (s, e) =>
+            SharedDesktop.Settings.Instance.Saved += (s, e) =>
             {
                 RefreshKillswitchToggleState();
             };
@@ -311,8 +311,8 @@ namespace GUI.Win.ViewModel
             //take a copy of the current list for proper addrange notify
             List<string> favouriteServers = SharedDesktop.Settings.Instance.FavouriteServers.ToList();
             List<VPNLocationWrapper> newLocations = VpnLocationList.Instance.Locations
-                .Where(i => Servers.All(j => j.Hostname != i.Hostname))
-                .Select(i => new VPNLocationWrapper(i, favouriteServers))
+                .Where(location => Servers.All(server => server.Hostname != location.Hostname))
+                .Select(location => new VPNLocationWrapper(location, favouriteServers))
                 .ToList();
 
             // Servers is bound to the UI, so it is changed on the dispatcher. The wrappers are
@@ -348,8 +348,8 @@ namespace GUI.Win.ViewModel
 
         public void SetAddonOrderedTimestamp()
         {
-            // Stored as whole Unix seconds in UTC; the cast drops any fraction.
-            UIState.Instance.VpnAddonOrderPlacedUtc = (long)DateTime.UtcNow.ToUnixTimestamp(DateTimeKind.Utc);
+            // Stored as whole Unix seconds in UTC.
+            UIState.Instance.VpnAddonOrderPlacedUtc = DateTime.UtcNow.ToUnixTimestamp(DateTimeKind.Utc);
             UIState.SaveInstanceAsync();
         }
 
@@ -842,11 +842,11 @@ namespace GUI.Win.ViewModel
 
                     VpnLocation closest = VpnLocationList.Instance.GetNearestServer(userLocation);
 
-                    VPNLocationWrapper temp =
+                    VPNLocationWrapper nearestLocation =
                         Servers.FirstOrDefault(p => p.VpnLocation.LatLong == closest.LatLong);
 
-                    if (temp != null)
-                        SelectedLocation = temp;
+                    if (nearestLocation != null)
+                        SelectedLocation = nearestLocation;
                 }
 
                 // Connect records a new attempt only when it starts one; otherwise no event will

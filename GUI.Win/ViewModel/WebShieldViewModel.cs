@@ -149,13 +149,12 @@ namespace GUI.Win.ViewModel
 		{
             // If the service reports an error, the shown state and the spinner are left as they
             // are.
-            IpcClients.Invoke<IUrlBlockerService>(url =>
+            IpcClients.Invoke<IUrlBlockerService>(service =>
             {
-                GetStateResult state = url.Wrapper().GetState();
+                GetStateResult state = service.Wrapper().GetState();
                 if (state.Error != null) return;
 
-                bool isEnabled = state.IsEnabled;
-                UpdateChangedState(isEnabled);
+                UpdateChangedState(state.IsEnabled);
             });
         }
 
@@ -177,8 +176,8 @@ namespace GUI.Win.ViewModel
         internal void Enable(object paramter = null)
         {
             IsChangingState = true;
-            IpcClients.Invoke<IUrlBlockerService>(url =>
-                url.Wrapper().Enable(),
+            IpcClients.Invoke<IUrlBlockerService>(service =>
+                service.Wrapper().Enable(),
                 ar =>
                 {
                     try
@@ -204,7 +203,7 @@ namespace GUI.Win.ViewModel
         {
             IsChangingState = true;
             IpcClients.Invoke<IUrlBlockerService>(
-                url => url.Wrapper().Disable(),
+                service => service.Wrapper().Disable(),
                     ar =>
                     {
                         try
@@ -253,8 +252,8 @@ namespace GUI.Win.ViewModel
 
                 // Switches to this page so the confirmation box appears over it.
                 MainWindowViewModel.Instance.CurrentView = this.NavItemVm;
-                var lb = new WebShieldConfirm(domain, CloseCurrentLightBox);
-                CurrentLightBox = new LightBoxInfo(lb, true, true);
+                var confirmBox = new WebShieldConfirm(domain, CloseCurrentLightBox);
+                CurrentLightBox = new LightBoxInfo(confirmBox, true, true);
             }
             catch (Exception ex)
             {
@@ -347,9 +346,9 @@ namespace GUI.Win.ViewModel
                 //theoretically, there shouldn't be a case where user isnt logged in here, but better safe than sorry.
                 if (!SSApp.AppState.IsLoggedIn) return;
 
-                IpcClients.Invoke<IUrlBlockerService>(url =>
+                IpcClients.Invoke<IUrlBlockerService>(service =>
                 {
-                    url.Wrapper().RefreshUserStatus();
+                    service.Wrapper().RefreshUserStatus();
                 });
             };
 

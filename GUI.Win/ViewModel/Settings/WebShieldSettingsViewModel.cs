@@ -102,13 +102,13 @@ namespace GUI.Win.ViewModel.Settings
 				// On a rejected or failed call, the stored value stays unchanged. The change
 				// notification below still fires, so the bound control reverts to the stored
 				// value.
-				IpcClients.Invoke<IUrlBlockerService>(p =>
+				IpcClients.Invoke<IUrlBlockerService>(service =>
                     {
                         bool success = false;
                         string error = null;
                         try
                         {
-     	                    UrlBlockerServiceExeption result = p.Wrapper().UpdateBlockLowTrust(value);
+     	                    UrlBlockerServiceExeption result = service.Wrapper().UpdateBlockLowTrust(value);
                             success = result == null;
                             error = result?.Message;
                         }
@@ -155,13 +155,13 @@ namespace GUI.Win.ViewModel.Settings
 			{
 				// Same pattern as BlockLowTrust: persist only on success, then always refresh the
 				// binding.
-				IpcClients.Invoke<IUrlBlockerService>(p =>
+				IpcClients.Invoke<IUrlBlockerService>(service =>
 				{
 					bool success = false;
 					string error = null;
 					try
 					{
-						UrlBlockerServiceExeption result = p.Wrapper().UpdateBlockCrypto(value);
+						UrlBlockerServiceExeption result = service.Wrapper().UpdateBlockCrypto(value);
 						success = result == null;
 						error = result?.Message;
 					}
@@ -205,13 +205,13 @@ namespace GUI.Win.ViewModel.Settings
 			{
 				// The value is one of the longs listed in WebshieldDefintionsUpdateFrequencies. It
 				// is persisted only if the service accepts it.
-				IpcClients.Invoke<IUrlBlockerService>(p =>
+				IpcClients.Invoke<IUrlBlockerService>(service =>
 					{
 						bool success = false;
 						string error = null;
 						try
 						{
-							UrlBlockerServiceExeption result = p.Wrapper().UpdateOfflineDefinitionFrequency(value);
+							UrlBlockerServiceExeption result = service.Wrapper().UpdateOfflineDefinitionFrequency(value);
 							success = result == null;
 							error = result?.Message;
 						}
@@ -319,9 +319,9 @@ namespace GUI.Win.ViewModel.Settings
             OfflineUpdateFrequencies = new List<WebshieldUpdateFrequency>();
             // Built once, in the order of the stored frequency list. Later changes to that list
             // are not reflected.
-            foreach (long v in Loadable<SharedDesktop.Settings>.Instance.WebshieldDefintionsUpdateFrequencies)
+            foreach (long frequency in Loadable<SharedDesktop.Settings>.Instance.WebshieldDefintionsUpdateFrequencies)
             {
-                OfflineUpdateFrequencies.Add(new WebshieldUpdateFrequency(v));
+                OfflineUpdateFrequencies.Add(new WebshieldUpdateFrequency(frequency));
             }
         }
 
@@ -343,10 +343,10 @@ namespace GUI.Win.ViewModel.Settings
 				nameof(BlockCryptoText),
 				nameof(BlockCryptoTooltip)
 			});
-			foreach (var f in OfflineUpdateFrequencies)
+			foreach (var frequency in OfflineUpdateFrequencies)
 			{
 				// Each frequency entry formats its own label, so each one must be told separately.
-				f.LocaleChanged();
+				frequency.LocaleChanged();
 			}
 		}
 
@@ -355,9 +355,9 @@ namespace GUI.Win.ViewModel.Settings
         {
             string error = null;
             List<string> domains = new List<string>();
-            IpcClients.Invoke<IUrlBlockerService>(url =>
+            IpcClients.Invoke<IUrlBlockerService>(service =>
             {
-                var result = url.Wrapper().GetWhitelist();
+                var result = service.Wrapper().GetWhitelist();
                 error = result.Error?.Message;
                 domains.AddRange(result.Urls);
             }, ar =>
@@ -390,11 +390,11 @@ namespace GUI.Win.ViewModel.Settings
         {
             UserDomainsModificationResult result = null;
             String domain = item.Domain;
-            IpcClients.Invoke<IUrlBlockerService>(url =>
+            IpcClients.Invoke<IUrlBlockerService>(service =>
             {
                 // The service may store the domain in a different form. The item then takes that
                 // form, so later comparisons and removal use what the service holds.
-                result = url.Wrapper().WhitelistUrl(item.Domain);
+                result = service.Wrapper().WhitelistUrl(item.Domain);
                 if (result.ChangeApplied && !String.IsNullOrEmpty(result.ModifiedDomain))
                 {
                     item.Domain = result.ModifiedDomain;
@@ -450,7 +450,7 @@ namespace GUI.Win.ViewModel.Settings
 
             item.IsBusy = true;
             UserDomainsModificationResult result = null;
-            IpcClients.Invoke<IUrlBlockerService>(url => { result = url.Wrapper().RemoveWhitelistUrl(item.Domain);}, ar =>
+            IpcClients.Invoke<IUrlBlockerService>(service => { result = service.Wrapper().RemoveWhitelistUrl(item.Domain);}, ar =>
                 {
                     try
                     {
