@@ -29,18 +29,18 @@ namespace SharedDesktop
             try
             {
                 bool exists = true;
-                string systempath = Path.GetTempPath();
+                string tempPath = Path.GetTempPath();
 
-                Log.Info(logCat, "TEMP: " + systempath);
+                Log.Info(logCat, "TEMP: " + tempPath);
 
-                if (!Directory.Exists(systempath))
+                if (!Directory.Exists(tempPath))
                 {
-                    Log.Info(logCat, "TEMP - CREAATE: " + systempath);
-                    Directory.CreateDirectory(systempath);
+                    Log.Info(logCat, "TEMP - CREAATE: " + tempPath);
+                    Directory.CreateDirectory(tempPath);
                 }
                 do
                 {
-                    name = Path.Combine(systempath, String.Format("{0}.zip", Guid.NewGuid()));
+                    name = Path.Combine(tempPath, String.Format("{0}.zip", Guid.NewGuid()));
                     exists = File.Exists(path);
                     Log.Info(logCat, String.Format("File: {0} exists: {1}", name, exists));
                 }
