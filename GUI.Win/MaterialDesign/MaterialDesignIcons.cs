@@ -1,8 +1,7 @@
 namespace GUI.Win.MaterialDesign
 {
     /// <summary>
-    /// Material Design icons by name. The icon art is missing from the repository, so each name is
-    /// its own value.
+    /// Material Design icons by name; each name is its own value.
     /// </summary>
     public static class MaterialDesignIcons
     {

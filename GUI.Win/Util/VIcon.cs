@@ -1,8 +1,7 @@
 namespace GUI.Win.Util
 {
     /// <summary>
-    /// The app's icons by name. The icon art is missing from the repository, so each name is its
-    /// own value.
+    /// The app's icons by name; each name is its own value.
     /// </summary>
     public static class VIcon
     {
